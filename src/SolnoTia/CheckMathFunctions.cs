@@ -1,0 +1,1104 @@
+using System;
+using Obvifen;
+
+
+namespace SolnoTia
+{
+    #region Power calculations
+    /// <summary>
+    /// Power result with its inputs split into parts (base, exponent, integer and fractional
+    /// exponent) plus a text form of the result.
+    /// </summary>
+    public class Power
+    {
+        public string StrPower;
+        public Real DecBase = new Real();
+        public Real DecExponent = new Real();
+        public Real IntegerExponent = new Real();
+        public Real RemainderExponent = new Real();
+        public Real Y = new Real();
+
+        public Power(Real b, Real e)
+        {
+            PowerDec pDec = new PowerDec(b, e);
+            DecBase = pDec.DecBase;
+            DecExponent = pDec.DecExponent;
+            IntegerExponent = pDec.IntegerExponent;
+            RemainderExponent = pDec.RemainderExponent;
+            Y = pDec.Y;
+            StrPower = Real.RealToStringInternal(pDec.Y);
+        }
+
+        public static string PowS(Real b, Real e)
+        {
+            Power p = new Power(b, e);
+            return p.StrPower;
+        }
+
+    }
+
+    /// <summary>
+    /// Computes b^e into Y. Domain problems are reported through Y.Sign as NaN, infinity or
+    /// uncertainty, not by throwing.
+    /// </summary>
+    public class PowerDec
+    {
+
+        public Real DecBase = new Real();
+        public Real DecExponent = new Real();
+        public Real IntegerExponent = new Real();
+        public Real RemainderExponent = new Real();
+        public Real Y = new Real();
+        public PowerDec(Real b, Real e)
+        {
+            Real zero = new Real(Constants.realZero);
+            Real realOne = new Real(Constants.realOne);
+
+            // The decomposed inputs are stored before any early return, so callers can read them
+            // even when Y is only a flag.
+            Real.RealFromReal(DecBase, b);
+            Real.RealFromReal(DecExponent, e);
+            Real.IntegerPart(IntegerExponent, e);
+            Real.RealFromReal(RemainderExponent, e - IntegerExponent);
+            // The special cases are checked in order. NaN comes first, then the identities e = 1
+            // and b = 1, then the zero-base and zero-exponent cases, so 0^0 is reported as
+            // uncertain and not as 1.
+            if (b.Sign == Constants.signNaN || e.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            if (e == realOne)
+            {
+                Real.RealFromReal(Y, b);
+                return;
+            }
+            if (b == realOne)
+            {
+                Real.RealFromReal(Y, b);
+                return;
+            }
+            if (e == zero && b != zero)
+            {
+                Real.RealFromReal(Y, realOne);
+                return;
+            }
+            if (b == zero && e < zero)
+            {
+                Y.Sign = Constants.signInfinity;
+                return;
+            }
+            if (b == zero && e == zero)
+            {
+                Y.Sign = Constants.signUncertainty;
+                return;
+            }
+            if (b == zero && e > zero)
+            {
+                Real.RealFromReal(Y, zero);
+                return;
+            }
+            if (b.Sign == Constants.signUncertainty || e.Sign == Constants.signUncertainty || e.Sign == Constants.signInfinity)
+            {
+                Y.Sign = Constants.signUncertainty;
+                return;
+            }
+            if (b < zero)
+            {
+                // For a negative base with |e| < 1, the exponent is treated as 1/n. A result is
+                // real only when n is odd, that is when (1/e) mod 2 lies within realTunePower1 of
+                // 1. In that case (-b)^e is negated, so (-8)^(1/3) = -2. An even n gives NaN.
+                if ((e > zero && e < realOne) || (e < zero && e > -realOne))
+                {
+                    Real absE = new Real();
+                    Real.Abs(absE, e);
+                    Real RationalPart = new Real();
+                    Real MinusOnePowerOfNumerator = new Real();
+                    Real Value = new Real();
+
+                    Real.RealFromReal(Value, Constants.realTunePower1);
+                    Real.Abs(RationalPart, ((realOne) / e) % Constants.realTwo);
+                    Real.Abs(MinusOnePowerOfNumerator, RationalPart - realOne);
+
+                    if (MinusOnePowerOfNumerator < Value)
+                    {
+                        Power pb1 = new Power(-b, e);
+                        Real.RealFromReal(Y, -pb1.Y);
+                        return;
+                    }
+                    Y.Sign = Constants.signNaN;
+                    return;
+                }
+                // For a negative base with |e| >= 1, an odd integer exponent (e mod 2 near 1)
+                // negates (-b)^e, and an even one (e mod 2 near 0) keeps it. Any non-integer
+                // exponent gives NaN.
+                if (e >= realOne || e <= -realOne)
+                {
+                    Real minusOnePowerOfNumerator1 = new Real();
+                    Real minusOnePowerOfNumerator2 = new Real();
+                    Real rationalPart = new Real();
+                    Real absE = new Real();
+                    Real value = new Real();
+
+                    Real.RealFromReal(value, Constants.realTunePower2);
+                    Real.Abs(absE, e);
+                    Real.Abs(rationalPart, e % Constants.realTwo);
+                    Real.Abs(minusOnePowerOfNumerator1, rationalPart - realOne);
+                    if (minusOnePowerOfNumerator1 < value)
+                    {
+                        PowerDec pb2 = new PowerDec(-b, e);
+                        Real.RealFromReal(Y, -pb2.Y);
+                        return;
+                    }
+                    if (rationalPart < value)
+                    {
+                        PowerDec pb2 = new PowerDec(-b, e);
+                        Real.RealFromReal(Y, pb2.Y);
+                        return;
+                    }
+                    Y.Sign = Constants.signNaN;
+                    return;
+                }
+            }
+            // A base below 1 is inverted, so the recursion only ever runs the series paths with b
+            // > 1. For example, 0.5^-2 = 2^2.
+            if (b < realOne && e < zero)
+            {
+                PowerDec pb3 = new PowerDec((realOne / b), -e);
+                Real.RealFromReal(Y, pb3.Y);
+                return;
+            }
+            if (b < realOne && e > zero)
+            {
+                PowerDec pb4 = new PowerDec(realOne / b, e);
+                Real.RealFromReal(Y, realOne / pb4.Y);
+                return;
+            }
+            // For b > 1 with a negative exponent, the code computes b^-e and takes its reciprocal.
+            if (b > realOne && e < zero)
+            {
+                PowerDec pb5 = new PowerDec(b, -e);
+                Real.RealFromReal(Y, realOne / pb5.Y);
+                return;
+            }
+            // For e > 1 the value is taken through base-10 logarithms: b^e = 10^(e*log10 b). The
+            // fractional part of e*log10 b goes to a recursive power of ten, and the integer part
+            // goes into the exponent field.
+            if (e > realOne)
+            {
+                Real Tmp4PowBothrraside;
+                Real value4Truncation;
+                Log10Dec b1 = new Log10Dec(b);
+                Real cRR = new Real(e * b1.Y);
+                Real iPart2Th = new Real();
+
+                Real.IntegerPart(iPart2Th, cRR);
+                value4Truncation = cRR - iPart2Th;
+                PowerDec pb6 = new PowerDec(Constants.realTen, value4Truncation); // partial power
+
+                Real base10Exp = new Real(Constants.ulBaseE);
+                // The integer part is split into whole multiples of ulBaseE, which are carried in
+                // the Real exponent, and a remainder that is applied by repeated multiplication by
+                // ten.
+                Real powerBy10 = new Real(iPart2Th / base10Exp);
+                Real iPart1HMS = new Real();
+                Real.IntegerPart(iPart1HMS, powerBy10);
+                Real.Multiply(iPart1HMS, iPart1HMS, base10Exp);
+                Real remainder4IPart1HMS = new Real(iPart2Th - iPart1HMS);
+                Real powerOf10Int = new Real(Constants.ulong1); // power of 10 Integer
+                Real.AlignRight(iPart1HMS);
+                // If the multiple does not fit in the last body word, the result cannot be
+                // represented and is flagged as infinity.
+                if (iPart1HMS.Exponent != 0 || iPart1HMS.Body[Constants.nBody - 2] != Constants.ulong0)
+                {// parameter too large
+                    Y.Sign = Constants.signInfinity;
+                    return;
+                }
+                powerOf10Int.Exponent = (Int32)iPart1HMS.Body[Constants.nBody - 1];
+                // The remainder counts down by one and multiplies by ten each time. It must be a
+                // non-negative integer, or the loop count is off.
+                for (; remainder4IPart1HMS > Constants.realZero; remainder4IPart1HMS--)
+                {
+                    Real.Multiply(powerOf10Int, powerOf10Int, Constants.realTen);
+                }
+                Tmp4PowBothrraside = powerOf10Int * pb6.Y;
+
+                Real.RealFromReal(Y, Tmp4PowBothrraside);
+                return;
+            }
+            if (e > zero && e < realOne)
+            {
+                Real baseAligned = new Real(b);
+                Real.AlignRight(baseAligned);
+                Int32 exponentOfBase = baseAligned.Exponent;
+                // A base with a large exponent is split as mantissa * 10^k, so b^e = mantissa^e *
+                // 10^(k*e). This keeps ln(b) and the series argument small.
+                if (Math.Abs(exponentOfBase) > 20)
+                {
+                    // Here k*e is split into an integer part and a fraction, and 10 is raised to
+                    // each part separately. For example, k = 30 and e = 0.5 give 10^15 * 10^0.
+                    Real exponentMultiply = new Real(exponentOfBase);
+                    Real.Multiply(exponentMultiply, exponentMultiply, e);
+                    Real iParteExponentMultiply = new Real();
+                    Real.IntegerPart(iParteExponentMultiply, exponentMultiply);
+                    Real restExponentMultiply = new Real();
+                    Real.Subtract(restExponentMultiply, exponentMultiply, iParteExponentMultiply);
+
+                    Real baseRealExpo = new Real();
+                    Real.RealFromReal(baseRealExpo, baseAligned);
+                    baseRealExpo.Exponent = 0;
+
+                    PowerDec pb7 = new PowerDec(baseRealExpo, e);
+                    Real powRealPowB = new Real();
+                    Real.RealFromReal(powRealPowB, pb7.Y);
+
+                    PowerDec pb8 = new PowerDec(Constants.realTen, iParteExponentMultiply);
+                    Real tenPowRealPartPow = new Real();
+                    Real.RealFromReal(tenPowRealPartPow, pb8.Y);
+
+                    PowerDec pb9 = new PowerDec(Constants.realTen, restExponentMultiply);
+                    Real tenPowRESTPowLN = new Real();
+                    Real.RealFromReal(tenPowRESTPowLN, pb9.Y);
+
+                    Real.Multiply(powRealPowB, powRealPowB, tenPowRealPartPow);
+                    Real.Multiply(powRealPowB, powRealPowB, tenPowRESTPowLN);
+                    Y = powRealPowB;
+                    return;
+                }
+                // Direct path for 0 < e < 1 and a base whose aligned exponent is at most 20 in
+                // magnitude: b^e = exp(e*ln b).
+                LnDec b2 = new LnDec(b);
+                Real Power = new Real(realOne);
+                Real numXInMinusOnePower = new Real(e * b2.Y);
+                Real pPart2P = new Real(realOne);
+                Real pPart2RealZero = new Real(Constants.RealPracticalZero);
+                Real rezPart2RealZero = new Real(-pPart2RealZero);
+                ulong loopControlAll = 1;
+                while ((pPart2P < rezPart2RealZero) || (pPart2P > pPart2RealZero))
+                {
+                    Real.Multiply(pPart2P, pPart2P, numXInMinusOnePower / loopControlAll);
+                    Real.Add(Power, Power, pPart2P);
+                    loopControlAll++;
+                }
+                Y = Power;
+                // The last body word is cleared when it is below 1000, which drops small residual
+                // digits left by the series.
+                if (Y.Body[Constants.nBody - 1] < 1000) // test for distribution of digits
+                    Y.Body[Constants.nBody - 1] = Constants.ulong0;
+                return;
+            }
+        }
+        
+        public static Real Pow(Real b, Real e)
+        {
+            PowerDec p = new PowerDec(b, e);
+            return p.Y;
+        }
+    }
+    #endregion
+
+    #region Log calculations
+
+    public class Ln
+    {
+        public Real X = new Real();
+        public string YS;
+        public Real Y = new Real();
+
+        public Ln(Real x)
+        {
+            Real.RealFromReal(X, x);
+            LnDec lDec = new LnDec(x);
+            Real.RealFromReal(Y, lDec.Y);
+            YS = Real.RealToStringInternal(lDec.Y);
+        }
+    }
+    public class LnDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public LnDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            if (x < Constants.realZero)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            // ln(0) and ln(infinity) are both flagged as infinity, with no sign.
+            if (x.Sign == Constants.signZero || x.Sign == Constants.signInfinity)
+            {
+                Y.Sign = Constants.signInfinity;
+                return;
+            }            
+            if (x.Sign == Constants.signUncertainty)
+            {
+                Y.Sign = Constants.signUncertainty;
+                return;
+            }
+            if (x == Constants.realOne)
+            {
+                Real.RealFromReal(Y, Constants.realZero);
+                return;
+            }
+            // ln x = -ln(1/x), so the series only ever sees x >= 1.
+            if (x < Constants.realOne)
+            {
+                LnDec lDec = new LnDec(Constants.realOne / x);
+                 Y = -lDec.Y;
+                return;
+            }
+            // Values above ten go through log10, so the division-by-e loop below runs at most a
+            // few times.
+            if (x > Constants.realTen)
+            {
+                Log10Dec l10Dec = new Log10Dec(x);
+                Real.RealFromReal(Y, l10Dec.Y * Constants.realLn10);
+                return;
+            }
+            Real prepareX = new Real(x);
+            Real realPowerOfE = new Real(Constants.realZero);
+            // Dividing out whole powers of e leaves 1 <= prepareX < e, and the count is added back
+            // at the end.
+            while (prepareX >= Constants.realNumE)
+            {
+                Real.Divide(prepareX, prepareX, Constants.realNumE);
+                realPowerOfE++;
+            }
+            if (prepareX == Constants.realOne)
+            {
+                Real.RealFromReal(Y, realPowerOfE);
+                return;
+            }
+            // Series for ln around 2: ln y = ln 2 + sum of (-1)^(k+1) * ((y-2)/2)^k / k. It
+            // converges because |y-2|/2 < 1 for y in [1, e).
+            Real Ln = new Real(Constants.realLn2);
+            Real x_1 = new Real(Constants.realMinusOne);
+            Real PowerOf_X_1 = new Real(Constants.realOne);
+            Real Part2Pln = new Real(Constants.realOne);
+            ulong loopControlAll = 1;
+            // The loop stops when a term falls within realPrecisionForLnLog. Log10Dec uses
+            // RealPracticalZero for the same test.
+            while (Part2Pln < -Constants.realPrecisionForLnLog || Part2Pln > Constants.realPrecisionForLnLog)
+            {
+                Real.ChangeSign(x_1);
+                Real.Multiply(PowerOf_X_1, PowerOf_X_1, ((prepareX - Constants.realTwo) * Constants.realFiveOverTen));
+                Real.RealFromReal(Part2Pln, x_1 * PowerOf_X_1 / loopControlAll);
+                Real.Add(Ln, Ln, Part2Pln);
+                loopControlAll++;
+            }
+            Real.RealFromReal(Y, realPowerOfE + Ln);
+        }
+    }
+    #endregion
+    #region Log10 calculations
+
+    public class Log10
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+
+        public Log10(Real x)
+        {
+            Log10Dec l10Dec = new Log10Dec(x);
+            Real.RealFromReal(X, l10Dec.X);
+            Real.RealFromReal(Y, l10Dec.Y);
+            YS = Real.RealToStringInternal(l10Dec.Y);
+        }
+    }
+    public class Log10Dec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public Log10Dec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            if (x < Constants.realZero)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            if (x.Sign == Constants.signZero || x.Sign == Constants.signInfinity)
+            {
+                Y.Sign = Constants.signInfinity;
+                return;
+            }            
+            if (x.Sign == Constants.signUncertainty)
+            {
+                Y.Sign = Constants.signUncertainty;
+                return;
+            }
+            if (x == Constants.realOne)
+            {
+                Real.RealFromReal(Y, Constants.realZero);
+                return;
+            }
+            
+            // log10 x = -log10(1/x), so only x > 1 is reduced below.
+            if (x < Constants.realOne)
+            {
+                Log10Dec l10Dec = new Log10Dec(Constants.realOne / x);
+                Y = -l10Dec.Y;
+                return;
+            }
+
+            Real preX = new Real(x);
+            Int32 realPowerOfBase = 0;
+            // Any positive Real exponent is moved into the count at once. The loop body runs at
+            // most one time.
+            while (preX.Exponent > 0)
+            {
+                realPowerOfBase = preX.Exponent;
+                preX.Exponent = 0;
+            }
+            // Whole multiples of realBase are removed by shifting the exponent by nBaseE, and then
+            // single factors of ten are divided out. This leaves 1 <= preX < 10.
+            while (preX >= Constants.realBase)
+            {
+                preX.Exponent -= Constants.nBaseE;
+                realPowerOfBase += Constants.nBaseE;
+            }
+            while (preX >= Constants.realTen)
+            {
+                Real.Divide(preX, preX, Constants.realTen);
+                realPowerOfBase++;
+            }
+            Real exponent = new Real(realPowerOfBase);
+            if (preX == Constants.realOne)
+            {
+                Y = exponent;
+                return;
+            }
+
+            Real prepareX = new Real(preX);
+            Real realPowerOfE = new Real(Constants.realZero);
+            while (prepareX >= Constants.realNumE)
+            {
+                Real.Divide(prepareX, prepareX, Constants.realNumE);
+                realPowerOfE++;
+            }
+            Real Ln = new Real(Constants.realLn2);
+            Real x_1 = new Real(Constants.realMinusOne);
+            Real PowerOf_X_1 = new Real(Constants.realOne);
+            Real Part2Pln = new Real(Constants.realOne);
+            ulong loopControlAll = 1;
+            while (Part2Pln < -Constants.RealPracticalZero || Part2Pln > Constants.RealPracticalZero)
+            {
+                Real.ChangeSign(x_1);
+                Real.Multiply(PowerOf_X_1, PowerOf_X_1, ((prepareX - Constants.realTwo) * Constants.realFiveOverTen));
+                Real.RealFromReal(Part2Pln, x_1 * PowerOf_X_1 / loopControlAll);
+                Real.Add(Ln, Ln, Part2Pln);
+                loopControlAll++;
+            }
+            // log10 x = k + ln(preX)/ln 10, where ln(preX) comes from the same ln-around-2 series
+            // after dividing out powers of e.
+            Real.RealFromReal(Y, exponent + (realPowerOfE + Ln) / Constants.realLn10);
+        }
+    }
+
+    #endregion
+    #region Sin calculations
+
+    public class Sin
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Sin(Real x)
+        {
+            Real.RealFromReal(X, x);
+            SinDec sinDec = new SinDec(x);
+            Real.RealFromReal(Y, sinDec.Y);
+            YS = Real.RealToStringInternal(sinDec.Y);
+        }
+    }
+
+    public class SinDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public SinDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            // Sine is odd: sin(-x) = -sin(x). Only non-negative arguments are reduced below.
+            if (x < Constants.realZero)
+            {
+                SinDec sinDec = new SinDec(-x);
+                Real.RealFromReal(Y,-sinDec.Y);
+                return;
+            }
+            Real maxInArgument = new Real(); Real.RealFromReal(maxInArgument, Constants.realTuneSinMax);
+            // Past realTuneSinMax, reduction by 2*pi is not trusted, so the result is flagged as
+            // uncertain.
+            if (x > maxInArgument)
+            {
+                Y.Sign = Constants.signUncertainty;
+                return;
+            }
+            
+            Real realX = new Real(x);
+            Real.AlignByTwoPi(realX); // bring original realX input to double-Pi
+            Real _absPi = new Real(realX); Real.Abs(_absPi,_absPi);
+            Real preX = new Real();
+            Real.RealFromReal(preX,Constants.realTuneSinCos1);
+            Real preXFromPiReal = new Real(_absPi - Constants.realPi); // detect pi
+            Real.Abs(preXFromPiReal, preXFromPiReal);
+            Real preXFromHalfPiReal = new Real(_absPi - Constants.realPiOverTwo); // detect Pi/2
+            Real.Abs(preXFromHalfPiReal, preXFromHalfPiReal);
+            Real preXFrom1Pi5over2Real = new Real(_absPi - Constants.realThreePiOverTwo); // detect 1,5Pi
+            Real.Abs(preXFrom1Pi5over2Real, preXFrom1Pi5over2Real);
+            // An argument within realTuneSinCos1 of 0, pi/2, pi or 3pi/2 returns the exact value.
+            // This keeps series noise out of results like sin(pi) = 0.
+            if (_absPi < preX || preXFromPiReal < preX)
+            {
+                Real.RealFromReal(Y, Constants.realZero);
+                return;
+            }
+            if (preXFromHalfPiReal < preX)
+            {
+                Real.RealFromReal(Y, Constants.realOne);
+                return;
+            }
+            if (preXFrom1Pi5over2Real < preX)
+            {
+                Real.RealFromReal(Y, Constants.realMinusOne);
+                return;
+            }
+            Real result = new Real(realX);
+            Real preResult = new Real(realX);
+            Real pre2result = new Real(realX * realX);
+            ulong aa = 0; // Denominators of sin series: (2n)(2n+1)
+            ulong bb = 1;
+            Int32 loopControlSin = 0;
+            // Maclaurin series: each term is the previous one times -x^2/((2n)(2n+1)). The first
+            // pass divides by 2*3.
+            while (result < -Constants.RealPracticalZero || result > Constants.RealPracticalZero)
+            {
+                aa += 2;
+                bb += 2;
+                Real.ChangeSign(result);
+                Real.Multiply(result, result, pre2result);
+                Real.DivideRealByUlong(result, result, aa * bb);
+                Real.Add(preResult, preResult, result);
+                loopControlSin++;
+            }
+            Real.RealFromReal(Y, preResult);
+        }
+    }
+    #endregion
+    #region Cos calculations
+
+    public class Cos
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Cos(Real x)
+        {
+            Real.RealFromReal(X, x);
+            CosDec cosDec = new CosDec(x);
+            Real.RealFromReal(Y, cosDec.Y);
+            YS = Real.RealToStringInternal(cosDec.Y);
+        }        
+    }
+
+    public class CosDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public CosDec(Real x)
+        {
+            Real.RealFromReal(X, x);            
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            // Cosine is even: cos(-x) = cos(x).
+            if (x < Constants.realZero)
+            {
+                CosDec cosDec = new CosDec(-x);
+                Real.RealFromReal(Y, cosDec.Y);
+                return;
+            }
+            Real maxInArgumentCos = new Real(); Real.RealFromReal(maxInArgumentCos, Constants.realTuneSinMax);
+            if (x > maxInArgumentCos)
+            {
+                Y.Sign = Constants.signUncertainty;
+                return;
+            }
+
+            Real realX = new Real(x);
+            Real.AlignByTwoPi(realX);
+            Real _absPi = new Real(realX); Real.Abs(_absPi, _absPi);
+            Real preX = new Real();
+            Real.RealFromReal(preX, Constants.realTuneSinCos1);
+            Real preXFromHalfPiReal = new Real(_absPi - Constants.realPiOverTwo); // detect Pi/2
+            Real.Abs(preXFromHalfPiReal, preXFromHalfPiReal);
+            Real preXFrom1Pi5over2Real = new Real(_absPi - Constants.realThreePiOverTwo); // detect 1,5Pi
+            Real.Abs(preXFrom1Pi5over2Real, preXFrom1Pi5over2Real);
+            Real preXFromPiReal = new Real(_absPi - Constants.realPi); // detect Pi
+            Real.Abs(preXFromPiReal, preXFromPiReal);
+            if (_absPi < preX)
+            {
+                Real.RealFromReal(Y, Constants.realOne);
+                return;
+            }
+            if (preXFromPiReal < preX)
+            {
+                Real.RealFromReal(Y, Constants.realMinusOne);
+                return;
+            }
+
+            if (preXFromHalfPiReal < preX || preXFrom1Pi5over2Real < preX)
+            {
+                Real.RealFromReal(Y, Constants.realZero);
+                return;
+            }
+
+            // The cos series starts at 1, and each term is the previous one times
+            // -x^2/((2n-1)(2n)). The first pass divides by 1*2.
+            Real result = new Real(Constants.realOne);
+            Real preResult = new Real(Constants.realOne);
+            Real pre2result = new Real(realX * realX);
+            long aa = -1; // Denominators of cos series: (2n-1)(2n)
+            long bb = 0;
+            ulong loopControlSin = 0;
+            while (result < -Constants.RealPracticalZero || result > Constants.RealPracticalZero)
+            {
+                aa += 2;
+                bb += 2;
+                Real.ChangeSign(result);
+                Real.Multiply(result, result, pre2result);
+                Real.DivideRealByLong(result, result, aa * bb);
+                Real.Add(preResult, preResult, result);
+                loopControlSin++;
+            }
+            Real.RealFromReal(Y, preResult);
+        }
+    }
+    #endregion
+    #region Tan calculations
+
+    public class Tan
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+
+        public Tan(Real x)
+        {
+            Real.RealFromReal(X, x);
+            TanDec tanDec = new TanDec(x);
+            Real.RealFromReal(Y, tanDec.Y);
+            YS = Real.RealToStringInternal(tanDec.Y);
+        }
+    }
+    public class TanDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public TanDec(Real x)
+        {
+            Real.RealFromReal(X,x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            // Tan, Ctg, Sec and Csc rely on the flag values that SinDec and CosDec return near
+            // their zeros. The division there decides the result at the poles.
+            SinDec sinDec = new SinDec(x);
+            CosDec cosDec = new CosDec(x);
+            Real.RealFromReal(Y, sinDec.Y / cosDec.Y);
+        }
+    }
+    #endregion
+    #region Ctg calculations
+
+    public class Ctg
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+
+        public Ctg(Real x)
+        {
+            Real.RealFromReal(X, x);
+            CtgDec ctgDec = new CtgDec(x);
+            Real.RealFromReal(Y, ctgDec.Y);
+            YS = Real.RealToStringInternal(ctgDec.Y);
+        }
+    }
+    public class CtgDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public CtgDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            SinDec sinDec = new SinDec(x);
+            CosDec cosDec = new CosDec(x);
+            Real.RealFromReal(Y, cosDec.Y / sinDec.Y);
+        }
+    }
+    #endregion
+    #region Sec calculations
+
+    public class Sec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Sec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            SecDec secDec = new SecDec(x);
+            Real.RealFromReal(Y, secDec.Y);
+            YS = Real.RealToStringInternal(secDec.Y);
+        }
+    }
+    public class SecDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public SecDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            CosDec cosDec = new CosDec(x);
+            Real.RealFromReal(Y, Constants.realOne / cosDec.Y);
+        }
+    }
+    #endregion
+    #region Csc calculations
+
+    public class Csc
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+
+        public Csc(Real x)
+        {
+            Real.RealFromReal(X, x);
+            CscDec cscDec = new CscDec(x);
+            Real.RealFromReal(Y, cscDec.Y);
+            YS = Real.RealToStringInternal(cscDec.Y);
+        }
+    }
+    public class CscDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public CscDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            SinDec sinDec = new SinDec(x);
+            Real.RealFromReal(Y, Constants.realOne / sinDec.Y);
+        }
+    }
+    #endregion
+    #region arcSin calculations
+
+    public class Asin
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Asin(Real x)
+        {
+            Real.RealFromReal(X, x);
+            AsinDec asinDec = new AsinDec(x);
+            Real.RealFromReal(Y, asinDec.Y);
+            YS = Real.RealToStringInternal(asinDec.Y);
+        }
+    }
+
+    public class AsinDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+
+        public AsinDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            // Outside [-1, 1] arcsin is undefined and gives NaN.
+            if (x < Constants.realMinusOne || x > Constants.realOne)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            Real preX = new Real(); Real.RealFromReal(preX, Constants.realTuneAsin1);
+            Real _x1 = new Real(); Real.Abs(_x1, x);
+            Real _1_x = new Real(Constants.realOne - _x1);
+            Real x_1 = new Real(Constants.realOne - x);
+            // A value within realTuneAsin1 of 1 or -1 snaps to plus or minus pi/2, where the
+            // series and the sqrt(1-x^2) form both break down.
+            if (x_1 < preX)
+            {
+                Y = Constants.realPiOverTwo;
+                return;
+            }
+            Real _1x = new Real(Constants.realOne + x);
+            if (_1x < preX)
+            {
+                Y = -Constants.realPiOverTwo;
+                return;
+            }
+
+            // For |x| <= 0.7 the arcsin series is used: the term factor grows by (2n-1)/(2n) *
+            // x^2, and the sum adds factor/(2n+1). The loop is capped at 500 iterations.
+            if (_x1 <= Constants.realSevenOverTen) 
+            {
+                ulong xxD = 0; //xx denominator
+                ulong xxN = 1; //xx numerator
+                Real loopXX = new Real(Constants.realMinusOne);
+                Real powerN = new Real(x);
+                Real iterDiv = new Real();
+                Real sumE = new Real();
+                Real arcSin = new Real(x);
+                Real Tmp4Check = new Real(x);
+                
+                for (Int32 aa = 0; (Tmp4Check < -Constants.RealPracticalZero || Tmp4Check > Constants.RealPracticalZero) && aa<500; aa++)
+                {
+                    xxD += 2;
+                    xxN += 2;
+                    Real.Add(loopXX, loopXX, Constants.realTwo);
+                    Real.Multiply(powerN, powerN, loopXX);
+                    Real.Multiply(powerN, powerN, x);
+                    Real.Multiply(powerN, powerN, x);
+                    Real.RealFromReal(iterDiv, powerN / xxD);
+                    Real.RealFromReal(powerN, iterDiv);
+                    Real.RealFromReal(Tmp4Check, powerN / xxN);
+                    Real.Add(arcSin, arcSin, Tmp4Check);
+                }
+                Real.RealFromReal(Y, arcSin);
+                return;
+            }
+
+            // Closer to plus or minus 1, the code uses asin x = atan(x / sqrt(1 - x^2)).
+            PowerDec pAs = new PowerDec(Constants.realOne - x * x, Constants.realFiveOverTen);
+            AtanDec aa2 = new AtanDec(x / pAs.Y);
+            Real.RealFromReal(Y, aa2.Y);
+        }
+    }
+    #endregion
+    #region arcCos calculations
+
+    public class Acos
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+
+        public Acos(Real x)
+        {
+            Real.RealFromReal(X, x);
+            AcosDec acosDec = new AcosDec(x);
+            Real.RealFromReal(Y, acosDec.Y);
+            YS = Real.RealToStringInternal(acosDec.Y);
+        }
+    }
+
+    public class AcosDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public AcosDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            AsinDec aA = new AsinDec(x);
+            // acos x = pi/2 - asin x. Out-of-domain input passes on NaN from AsinDec.
+            Real.RealFromReal(Y, Constants.realPiOverTwo - aA.Y);                                  
+        }        
+    }
+    #endregion
+    #region Arctan(arktg) calculations
+
+    public class Atan
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Atan(Real x)
+        {
+            Real.RealFromReal(X, x);
+            AtanDec atanDec = new AtanDec(x);
+            Real.RealFromReal(Y, atanDec.Y);
+            YS = Real.RealToStringInternal(atanDec.Y);
+        }
+
+    }
+    public class AtanDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public AtanDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            if (x == Constants.realZero)
+            {
+                Real.RealFromReal(Y, Constants.realZero);
+                return;
+            }
+            if (x == Constants.realOne)
+            {
+                Real.RealFromReal(Y, Constants.realPiOverFour);
+                return;
+            }
+            if (x == Constants.realMinusOne)
+            {
+                Real.RealFromReal(Y, -Constants.realPiOverFour);
+                return;
+            }
+            // For 0.7 < |x| < 1 the half-angle identity atan x = 2*atan(x / (1 + sqrt(1 + x^2)))
+            // shrinks the argument, so the series converges faster.
+            if ((x > Constants.realSevenOverTen && x < Constants.realOne) || (x < -Constants.realSevenOverTen && x > -Constants.realOne))
+            {
+                //a = (1 + x2)^(1/2)
+                PowerDec psqrAtan = new PowerDec(Constants.realOne + (x * x), Constants.realFiveOverTen);
+                AtanDec myAtan = new AtanDec(x / (Constants.realOne + psqrAtan.Y));
+                Real.RealFromReal(Y, Constants.realTwo * myAtan.Y);
+                return;
+            }
+            // For |x| > 1 the code uses atan x = plus or minus pi/2 - atan(1/x), so the series
+            // only runs on |x| < 1.
+            if (x < Constants.realMinusOne)
+            {
+                AtanDec myAtan = new AtanDec(Constants.realOne / x);
+                Y = (-Constants.realPi) / Constants.realTwo - myAtan.Y;
+                return;
+            }
+            if (x > Constants.realOne)
+            {
+                AtanDec myAtan = new AtanDec(Constants.realOne / x);
+                Real.RealFromReal(Y, Constants.realPi / Constants.realTwo - myAtan.Y);
+                return;
+            }
+
+            ulong x2Power = 1;//2n+1
+            Real xPowerOfArk = new Real(x);
+            Real XofArk = new Real();
+            Real suArk = new Real(x);
+            // Series for atan: x - x^3/3 + x^5/5 - ... The loop stops when the running power,
+            // before it is divided by 2n+1, falls within RealPracticalZero.
+            while (xPowerOfArk < -Constants.RealPracticalZero || xPowerOfArk > Constants.RealPracticalZero)
+            {
+                x2Power += 2;
+                Real.Multiply(xPowerOfArk, xPowerOfArk, Constants.realMinusOne);
+                Real.Multiply(xPowerOfArk, xPowerOfArk, x);
+                Real.Multiply(xPowerOfArk, xPowerOfArk, x);
+                Real.RealFromReal(XofArk, xPowerOfArk / x2Power);
+                Real.Add(suArk, suArk, XofArk);
+            }
+            Real.RealFromReal(Y, suArk);
+        }
+    }
+    #endregion
+    #region Arcctg calculations
+
+    public class Actg
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Actg(Real x)
+        {
+            Real.RealFromReal(X, x);
+            ActgDec actgDec = new ActgDec(x);
+            Real.RealFromReal(Y, actgDec.Y);
+            YS = Real.RealToStringInternal(actgDec.Y);
+        }
+
+    }
+    public class ActgDec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public ActgDec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            if (x.Sign == Constants.signNaN)
+            {
+                Y.Sign = Constants.signNaN;
+                return;
+            }
+            AtanDec aA = new AtanDec(x);
+            if (x == Constants.realZero)
+            {
+                Real.RealFromReal(Y, Constants.realPiOverTwo);
+                return;
+            }
+            // Arccot is computed as pi/2 - atan x for positive x and -pi/2 - atan x for negative
+            // x, so results fall in (-pi/2, pi/2].
+            if (x > Constants.realZero)
+            {
+                Real.RealFromReal(Y, Constants.realPiOverTwo - aA.Y);
+                return;
+            }
+            Real.RealFromReal(Y, -Constants.realPiOverTwo - aA.Y);
+        }
+    }
+    #endregion
+    #region Arcsec calculations
+    public class Asec
+    {
+        public Real X = new Real();
+        public Real Y = new Real();
+        public string YS;
+        public Asec(Real x)
+        {
+            Real.RealFromReal(X, x);
+            AsecDec asecDec = new AsecDec(x);
+            Real.RealFromReal(Y, asecDec.Y);
+            YS = Real.RealToStringInternal(asecDec.Y);
+        }
+    }
+    #endregion
+}// SolnoTia
