@@ -144,9 +144,9 @@ namespace Obvifen
 			
 			// Remove leading 0 = zero
 			temps2 = temps.Substring (0, Constants.int1);
-			// Leading zeros are removed one at a time; the loop reads the first character of
-			// temps, so an input made only of zeros would empty temps.
-			while (temps2 == Constants.sZero) {
+			// Leading zeros are removed one at a time; the last digit is kept, so an input made
+			// only of zeros leaves "0".
+			while (temps2 == Constants.sZero && temps.Length > Constants.int1) {
 				temps = temps.Substring (Constants.int1);
 				temps2 = temps.Substring (0, Constants.int1);
 			}
@@ -1203,9 +1203,9 @@ namespace Obvifen
 			// Floor Operation
 			Real x = new Real ();
 			Real.IntegerPart (x, a);
-			// For negative input the truncated value is lowered by one to give floor, even when
-			// the input was already whole.
-			if (x.Sign == Constants.signMinus) {
+			// For negative input that is not whole the truncated value is lowered by one to give
+			// floor.
+			if (a.Sign == Constants.signMinus && x != a) {
 				Real y = new Real (x - Constants.realOne);
 				return y;
 			}

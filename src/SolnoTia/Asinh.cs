@@ -59,15 +59,13 @@ namespace SolnoTia
             {
             AsinhDec a;
 
-            // On NaN input this returns before X is assigned, so X keeps its default value here,
-            // unlike the other classes.
+            Obvifen.Real.RealFromReal(X, x);
             if (x.Sign == Obvifen.Constants.signNaN)
                 {
                 Y.Sign = Obvifen.Constants.signNaN;
                 return;
                 }
 
-            Obvifen.Real.RealFromReal(X, x);
             // asinh is odd, so a negative x is computed as -asinh(-x). This keeps both branches
             // below working on x >= 0.
             if (x < Obvifen.Constants.realZero)

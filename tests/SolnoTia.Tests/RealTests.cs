@@ -18,6 +18,18 @@ namespace SolnoTia.Tests
         }
 
         [Fact]
+        public void ParsesEveryWayOfWritingZero()
+        {
+            foreach (string s in new[] { "0.0", "00", "0.000", "-0.0", "0E5" })
+            {
+                Real z = new Real(s);
+                Assert.True(z.Sign == Constants.signZero && z == Constants.realZero, s);
+            }
+            Assert.Equal("+5.00000000000000000000000000000000000E-2", Real.RealToScientificRound(new Real("0.05")));
+            Assert.True(new Real("007") == Constants.realSeven);
+        }
+
+        [Fact]
         public void Arithmetic()
         {
             FunctionTests.Near("3.75", new Real("1.5") + new Real("2.25"));
@@ -29,6 +41,19 @@ namespace SolnoTia.Tests
             Real f = new Real();
             Real.Factorial(f, new Real(30));
             FunctionTests.Near("265252859812191058636308480000000", f);
+        }
+
+        [Fact]
+        public void FloorAndRemainderRoundDown()
+        {
+            FunctionTests.Near("-2", Real.Floor(new Real("-2")));
+            FunctionTests.Near("-1", Real.Floor(new Real("-0.5")));
+            FunctionTests.Near("-3", Real.Floor(new Real("-2.5")));
+            FunctionTests.Near("2", Real.Floor(new Real("2.5")));
+            FunctionTests.Near("2", new Real("-10") % Constants.realThree);
+            FunctionTests.Near("1.5", new Real("7.5") % Constants.realTwo);
+            FunctionTests.Near("2", new Real("-1") % Constants.realThree);
+            Assert.True(new Real("-4") % Constants.realTwo == Constants.realZero);
         }
     }
 }
