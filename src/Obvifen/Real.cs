@@ -183,7 +183,7 @@ namespace Obvifen
 			if (tempb == Constants.sFive || tempb == Constants.sSix || tempb == Constants.sSeven || tempb == Constants.sEight || tempb == Constants.sNine) {
 				Real X = new Real ();
 				Real Y = new Real ();
-				Y.Sign = Constants.signPlus;
+				Y.Sign = Sign;
 				Y.Exponent = Exponent;
 				Y.Body [Constants.nBody - 1] = Constants.ulong1;
 				X = this + Y;
@@ -503,8 +503,10 @@ namespace Obvifen
 					a.Body [Constants.int0] = r;
 					a.Exponent += Constants.nBaseE;
 					if (rest > Constants.ulRoundSection) {
+						Real.RealFromReal (h, Constants.realOneForRounding);
+						h.Exponent = a.Exponent;
 						Real w = new Real ();
-						w = a + Constants.realOneForRounding;
+						w = a + h;
 						a = w;
 					}
 				}
@@ -834,6 +836,7 @@ namespace Obvifen
 						tempxp1.Exponent += Constants.nBaseE;
 						if (r > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
+							h.Sign = x.Sign;
 							h.Exponent = tempxp1.Exponent;
 							Real w = new Real ();
 							w = tempxp1 + h;
@@ -887,6 +890,7 @@ namespace Obvifen
 							Y.Exponent += ee * Constants.nBaseE;
 							if (r > Constants.ulRoundSection) {
 								Real.RealFromReal (h, Constants.realOneForRounding);
+								h.Sign = x.Sign;
 								h.Exponent = Y.Exponent;
 								Real w = new Real ();
 								w = Y + h;
@@ -910,6 +914,7 @@ namespace Obvifen
 							X.Exponent += ee * Constants.nBaseE;
 							if (r > Constants.ulRoundSection) {
 								Real.RealFromReal (h, Constants.realOneForRounding);
+								h.Sign = x.Sign;
 								h.Exponent = X.Exponent;
 								Real w = new Real ();
 								w = X + h;
@@ -917,13 +922,14 @@ namespace Obvifen
 							}
 						}
 					}
+					rr = Constants.ulong0;
 					for (int k = Constants.nBody - Constants.int1; k >= Constants.int0; k --) {
 						Z.Body [k] = X.Body [k] + Y.Body [k] + rr;
 						rr = Z.Body [k] / Constants.ulBase;
 						Z.Body [k] -= rr * Constants.ulBase;
 					}
 					if (rr > Constants.ulong0) {
-						r = X.Body [Constants.nBody - Constants.int1];
+						r = Z.Body [Constants.nBody - Constants.int1];
 						for (int k = Constants.nBody - Constants.int1; k > Constants.int0; k --) {
 							Z.Body [k] = Z.Body [k - Constants.int1];
 						}
@@ -931,6 +937,7 @@ namespace Obvifen
 						Z.Exponent += Constants.nBaseE;
 						if (r > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
+							h.Sign = x.Sign;
 							h.Exponent = Z.Exponent;
 							Real w = new Real ();
 							w = Z + h;

@@ -35,6 +35,7 @@ namespace SolnoTia.Tests
             FunctionTests.Near("3.75", new Real("1.5") + new Real("2.25"));
             FunctionTests.Near("-2", new Real("1") - new Real("3"));
             FunctionTests.Near("-6", new Real("1.5") * new Real("-4"));
+            Assert.True(new Real("111111111222222222333333333444444444555555555") * new Real("900000000800000000") == new Real("100000000188888889077777777966666666855555555E18"));
             FunctionTests.Near("0.333333333333333333333333333333333333333", Constants.realOne / Constants.realThree);
             FunctionTests.Near("1", new Real("10") % Constants.realThree);
             Assert.True(new Real("-2.5") < new Real("-2") && new Real("2") > new Real("1.99") && new Real("2") >= new Real("2.0"));
