@@ -5,89 +5,89 @@ namespace Obvifen
 	public struct Constants
 	{
 		// ulong		
-		public static readonly ulong ulong0 = (ulong)(0L);
-		public static readonly ulong ulong1 = (ulong)(1L);
-		public static readonly ulong ulong10 = (ulong)(10L);
+		public static readonly ulong ulong0 = 0UL;
+		public static readonly ulong ulong1 = 1UL;
+		public static readonly ulong ulong10 = 10UL;
 		/// <summary>
-		/// ulongE15 to ulongE18 are written as UL literals; 10^18 still fits in ulong, whose
+		/// ulongE18 is the largest power of ten kept here; 10^18 still fits in ulong, whose
 		/// maximum is about 1.8 x 10^19.
 		/// </summary>
-		public static readonly ulong ulongE2 = (ulong)(100L);
-		public static readonly ulong ulongE3 = (ulong)(1000L);
-		public static readonly ulong ulongE4 = (ulong)(10000L);
-		public static readonly ulong ulongE5 = (ulong)(100000L);
-		public static readonly ulong ulongE6 = (ulong)(1000000L);
-		public static readonly ulong ulongE7 = (ulong)(10000000L);
-		public static readonly ulong ulongE8 = (ulong)(100000000L);
-		public static readonly ulong ulongE9 = (ulong)(1000000000L);
-		public static readonly ulong ulongE10 = (ulong)(10000000000L);
-		public static readonly ulong ulongE11 = (ulong)(100000000000L);
-		public static readonly ulong ulongE12 = (ulong)(1000000000000L);
-		public static readonly ulong ulongE13 = (ulong)(10000000000000L);
-		public static readonly ulong ulongE14 = (ulong)(100000000000000L);
+		public static readonly ulong ulongE2 = 100UL;
+		public static readonly ulong ulongE3 = 1000UL;
+		public static readonly ulong ulongE4 = 10000UL;
+		public static readonly ulong ulongE5 = 100000UL;
+		public static readonly ulong ulongE6 = 1000000UL;
+		public static readonly ulong ulongE7 = 10000000UL;
+		public static readonly ulong ulongE8 = 100000000UL;
+		public static readonly ulong ulongE9 = 1000000000UL;
+		public static readonly ulong ulongE10 = 10000000000UL;
+		public static readonly ulong ulongE11 = 100000000000UL;
+		public static readonly ulong ulongE12 = 1000000000000UL;
+		public static readonly ulong ulongE13 = 10000000000000UL;
+		public static readonly ulong ulongE14 = 100000000000000UL;
 		public static readonly ulong ulongE15 = 1000000000000000UL;
 		public static readonly ulong ulongE16 = 10000000000000000UL;
 		public static readonly ulong ulongE17 = 100000000000000000UL;
 		public static readonly ulong ulongE18 = 1000000000000000000UL;
 		
 		// int
-		public static readonly int int0 = (int)(0);
-		public static readonly int int1 = (int)(1);
-		public static readonly int int10 = (int)(10);
-		public static readonly int intE2 = (int)(100);
-		public static readonly int intE3 = (int)(1000);
-		public static readonly int intE4 = (int)(10000);
-		public static readonly int intE5 = (int)(100000);
-		public static readonly int intE6 = (int)(1000000);
-		public static readonly int intE7 = (int)(10000000);
-		public static readonly int intE8 = (int)(100000000);
+		public static readonly int int0 = 0;
+		public static readonly int int1 = 1;
+		public static readonly int int10 = 10;
+		public static readonly int intE2 = 100;
+		public static readonly int intE3 = 1000;
+		public static readonly int intE4 = 10000;
+		public static readonly int intE5 = 100000;
+		public static readonly int intE6 = 1000000;
+		public static readonly int intE7 = 10000000;
+		public static readonly int intE8 = 100000000;
 		/// <summary>
 		/// intE9 is the largest power of ten that fits in int, whose maximum is 2147483647.
 		/// </summary>
-		public static readonly int intE9 = (int)(1000000000);
+		public static readonly int intE9 = 1000000000;
 		
 		// number of 1e9 plus sign
-		public static readonly int nBody = (int)(5);
+		public static readonly int nBody = 5;
 		// number of 1e9 excluded sign
-		public static readonly int nBase = (int)(1000000000);
+		public static readonly int nBase = 1000000000;
 		// power 1e9 in precision
-		public static readonly int nBaseE = (int)(9);
+		public static readonly int nBaseE = 9;
 		// exponent defined
-		public static readonly int nPrecision = (int)(45);
+		public static readonly int nPrecision = 45;
 		// show
-		public static readonly int nPrecisionShow = (int)(36);
+		public static readonly int nPrecisionShow = 36;
 		
 		// long
-		public static readonly long long1 = (long)(1);
-		public static readonly long long10 = (long)(10);
-		public static readonly long longE2 = (long)(100);
-		public static readonly long longE3 = (long)(1000);
-		public static readonly long longE4 = (long)(10000);
-		public static readonly long longE5 = (long)(100000);
-		public static readonly long longE6 = (long)(1000000);
-		public static readonly long longE7 = (long)(10000000);
-		public static readonly long longE8 = (long)(100000000);
-		public static readonly long longE9 = (long)(1000000000);
+		public static readonly long long1 = 1L;
+		public static readonly long long10 = 10L;
+		public static readonly long longE2 = 100L;
+		public static readonly long longE3 = 1000L;
+		public static readonly long longE4 = 10000L;
+		public static readonly long longE5 = 100000L;
+		public static readonly long longE6 = 1000000L;
+		public static readonly long longE7 = 10000000L;
+		public static readonly long longE8 = 100000000L;
+		public static readonly long longE9 = 1000000000L;
 		
 		// number of 1e9 plus sign
-		public static readonly long nlongBody = (long)(5);
+		public static readonly long nlongBody = 5L;
 		// number of 1e9 excluded sign
-		public static readonly long nlongBase = (long)(1000000000);
+		public static readonly long nlongBase = 1000000000L;
 		// power 1e9 in precision
-		public static readonly long nlongBaseE = (long)(9);
+		public static readonly long nlongBaseE = 9L;
 		// exponent defined
-		public static readonly long nlongPrecision = (long)(45);
+		public static readonly long nlongPrecision = 45L;
 		// show
-		public static readonly long nlongPrecisionShow = (long)(36);
+		public static readonly long nlongPrecisionShow = 36L;
 		
 		// ulong
-		public static readonly ulong ulBaseE = (ulong)(9);
-		public static readonly ulong ulBase = (ulong)(1000000000);
+		public static readonly ulong ulBaseE = 9UL;
+		public static readonly ulong ulBase = 1000000000UL;
 		/// <summary>
 		/// Half of ulBase, the cut-off for rounding a dropped 1e9 group: 500000000 and above rounds
 		/// up.
 		/// </summary>
-		public static readonly ulong ulRoundSection = (ulong)(500000000);
+		public static readonly ulong ulRoundSection = 500000000UL;
 		
 		// string		
 		public static readonly string sPlus = "+";
@@ -187,12 +187,12 @@ namespace Obvifen
 			Constants.sRealEnd;
 		
 		// int
-		public static readonly int signPlus = (int)(1);
-		public static readonly int signMinus = (int)(-1);
-		public static readonly int signZero = (int)(0);
-		public static readonly int signInfinity = (int)(2);
-		public static readonly int signUncertainty = (int)(3);
-		public static readonly int signNaN = (int)(4);
+		public static readonly int signPlus = 1;
+		public static readonly int signMinus = -1;
+		public static readonly int signZero = 0;
+		public static readonly int signInfinity = 2;
+		public static readonly int signUncertainty = 3;
+		public static readonly int signNaN = 4;
 		
 		// Real
 		public static readonly Real realOneForRounding = new Real("1E-36");
@@ -234,7 +234,7 @@ namespace Obvifen
 		/// The same base of 1e9 as nBase and ulBase, as a Real, so arithmetic can split values into
 		/// body groups.
 		/// </summary>
-		public static readonly Real realBase = new Real(1000000000);
+		public static readonly Real realBase = new Real(nBase);
 		
 		/// <summary>
 		/// Given to far more digits than the 45 stored; the Real parser keeps only what fits.
