@@ -181,13 +181,11 @@ namespace Obvifen
 			}
 			// Round number if rounding condition was true
 			if (tempb == Constants.sFive || tempb == Constants.sSix || tempb == Constants.sSeven || tempb == Constants.sEight || tempb == Constants.sNine) {
-				Real X = new Real ();
 				Real Y = new Real ();
 				Y.Sign = Sign;
 				Y.Exponent = Exponent;
 				Y.Body [Constants.nBody - 1] = Constants.ulong1;
-				X = this + Y;
-				Real.RealFromReal (this, X);
+				Real.RealFromReal (this, this + Y);
 			}
 			// Test zero after reduction and rouding
 			bool t = true;
@@ -457,9 +455,7 @@ namespace Obvifen
 						if (rest > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Exponent = ya.Exponent;
-							Real g = new Real ();
-							g = ya + h;
-							ya = g;
+							ya = ya + h;
 						}
 					}
 				} else {
@@ -480,9 +476,7 @@ namespace Obvifen
 						if (rest > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Exponent = xa.Exponent;
-							Real g = new Real ();
-							g = xa + h;
-							xa = g;
+							xa = xa + h;
 						}
 					}
 				}
@@ -505,9 +499,7 @@ namespace Obvifen
 					if (rest > Constants.ulRoundSection) {
 						Real.RealFromReal (h, Constants.realOneForRounding);
 						h.Exponent = a.Exponent;
-						Real w = new Real ();
-						w = a + h;
-						a = w;
+						a = a + h;
 					}
 				}
 				return a;
@@ -596,9 +588,7 @@ namespace Obvifen
 						if (r > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Exponent = ya.Exponent;
-							Real g = new Real ();
-							g = ya + h;
-							ya = g;
+							ya = ya + h;
 						}
 					}
 				} else {
@@ -621,9 +611,7 @@ namespace Obvifen
 						if (r > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Exponent = xa.Exponent;
-							Real g = new Real ();
-							g = xa + h;
-							xa = g;
+							xa = xa + h;
 						}
 					}
 				}
@@ -657,9 +645,7 @@ namespace Obvifen
 					if (r > Constants.ulRoundSection) {
 						Real.RealFromReal (h, Constants.realOneForRounding);
 						h.Exponent = a.Exponent;
-						Real w = new Real ();
-						w = a + h;
-						a = w;
+						a = a + h;
 					}
 				}
 				// An exact cancellation leaves all blocks zero; Sign is then set to signZero so
@@ -743,9 +729,8 @@ namespace Obvifen
 				x.Sign = Constants.signZero;
 				return x;
 			}
-			x = a;
 			ulong r = Constants.ulong0;
-			Real overflow_X = new Real (x);
+			Real overflow_X = new Real (a);
 			for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i --) {
 				overflow_X.Body [i] = a.Body [i] * b + r;
 				r = overflow_X.Body [i] / Constants.ulBase;
@@ -758,8 +743,7 @@ namespace Obvifen
 				overflow_X.Body [Constants.int0] = r;
 				overflow_X.Exponent += Constants.nBaseE;
 			}
-			x = overflow_X;
-			return x;
+			return overflow_X;
 		}
 		
 		public static Real operator * (Real a, Real b)
@@ -838,9 +822,7 @@ namespace Obvifen
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Sign = x.Sign;
 							h.Exponent = tempxp1.Exponent;
-							Real w = new Real ();
-							w = tempxp1 + h;
-							tempxp1 = w;
+							tempxp1 = tempxp1 + h;
 						}
 					}
 				}
@@ -892,9 +874,7 @@ namespace Obvifen
 								Real.RealFromReal (h, Constants.realOneForRounding);
 								h.Sign = x.Sign;
 								h.Exponent = Y.Exponent;
-								Real w = new Real ();
-								w = Y + h;
-								Y = w;
+								Y = Y + h;
 							}
 						}
 					} else {
@@ -916,9 +896,7 @@ namespace Obvifen
 								Real.RealFromReal (h, Constants.realOneForRounding);
 								h.Sign = x.Sign;
 								h.Exponent = X.Exponent;
-								Real w = new Real ();
-								w = X + h;
-								X = w;
+								X = X + h;
 							}
 						}
 					}
@@ -939,9 +917,7 @@ namespace Obvifen
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Sign = x.Sign;
 							h.Exponent = Z.Exponent;
-							Real w = new Real ();
-							w = Z + h;
-							Z = w;
+							Z = Z + h;
 						}
 					}
 					p.Sign = Z.Sign;
@@ -1011,7 +987,6 @@ namespace Obvifen
 				}
 			}
 			ulong r = Constants.ulong0;
-			ulong y = b;
 			Real xa = new Real (a);
 			Real.AlignLeft (xa);
 			Real overflow_X = new Real (xa);
@@ -1019,7 +994,7 @@ namespace Obvifen
 			int p = 0;
 			// If the top block is smaller than the divisor, the first two blocks are taken
 			// together and the exponent drops by one block to match.
-			if (xa.Body [Constants.int0] >= y) {
+			if (xa.Body [Constants.int0] >= b) {
 				x1 = xa.Body [p];
 				p ++;
 			} else {
@@ -1028,8 +1003,8 @@ namespace Obvifen
 				overflow_X.Exponent -= Constants.nBaseE;
 			}
 			for (int i = Constants.int0; i < Constants.nBody; i ++) {
-				overflow_X.Body [i] = x1 / y;
-				r = x1 - (overflow_X.Body [i] * y);
+				overflow_X.Body [i] = x1 / b;
+				r = x1 - (overflow_X.Body [i] * b);
 				if (p < Constants.nBody) {
 					x1 = (r * Constants.ulBase) + xa.Body [p];
 				} else {
@@ -1095,7 +1070,7 @@ namespace Obvifen
 			Real.Abs (xa, xa);
 			Real.Abs (ya, ya);
 			Real x0 = new Real (xa);
-			Real x_can = new Real (x);
+			int sign = x.Sign;
 			Real y = new Real (ya);
 			Real y0 = new Real (ya);
 			// Both operands are shifted by the same exponent so the quotient is unchanged while
@@ -1143,9 +1118,9 @@ namespace Obvifen
 			}
 			Real rr = new Real (sum + Constants.realOneForRounding);
 			Real.Multiply (x, x0, rr);
-			// The sign is taken from x_can, a copy made before any sign was set, so the Sign
-			// computed earlier from the operands is not what is returned.
-			x.Sign = x_can.Sign;
+			// The product of the magnitudes is positive, so the sign computed earlier from the
+			// operands is put back.
+			x.Sign = sign;
 			return x;
 		}
 
@@ -1157,15 +1132,13 @@ namespace Obvifen
 		{
 			// Common modulus operator x % y
 			Real z = new Real (a / b);
-			Real d = new Real ();
-			d = Real.Floor (z);
+			Real d = Real.Floor (z);
 			Real p = new Real (d * b);
 			Real s = new Real (a - p);
 			Real absS = new Real (b - s);
 			Real.Abs (absS, absS);
 			if (absS < Constants.RealPracticalZero) {
-				Real zero = new Real ();
-				return zero;
+				return new Real ();
 			} else {
 				return s;
 			}
