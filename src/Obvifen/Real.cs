@@ -730,20 +730,20 @@ namespace Obvifen
 				return x;
 			}
 			ulong r = Constants.ulong0;
-			Real overflow_X = new Real (a);
+			Real product = new Real (a);
 			for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i --) {
-				overflow_X.Body [i] = a.Body [i] * b + r;
-				r = overflow_X.Body [i] / Constants.ulBase;
-				overflow_X.Body [i] -= r * Constants.ulBase;
+				product.Body [i] = a.Body [i] * b + r;
+				r = product.Body [i] / Constants.ulBase;
+				product.Body [i] -= r * Constants.ulBase;
 			}
 			if (r > Constants.ulong0) {
 				for (int i = Constants.nBody - Constants.int1; i > Constants.int0; i --) {
-					overflow_X.Body [i] = overflow_X.Body [i - Constants.int1];
+					product.Body [i] = product.Body [i - Constants.int1];
 				}
-				overflow_X.Body [Constants.int0] = r;
-				overflow_X.Exponent += Constants.nBaseE;
+				product.Body [Constants.int0] = r;
+				product.Exponent += Constants.nBaseE;
 			}
-			return overflow_X;
+			return product;
 		}
 		
 		public static Real operator * (Real a, Real b)
@@ -789,68 +789,68 @@ namespace Obvifen
 			ulong rr = Constants.ulong0;
 			Real p = new Real ();
 			p.Sign = x.Sign;
-			Real tempxp1 = new Real ();
-			tempxp1.Sign = x.Sign;
-			int xp1exponent = Constants.int0;
-			// Long multiplication: each block of b times all of a gives a partial product tempxp1,
+			Real partial = new Real ();
+			partial.Sign = x.Sign;
+			int partialExponent = Constants.int0;
+			// Long multiplication: each block of b times all of a gives the partial product,
 			// which is added into the running total p by the same align-and-add steps as operator
 			// +.
 			for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i --) {
 				for (int j = Constants.int0; j < Constants.nBody; j ++) {
-					tempxp1.Body [j] = Constants.ulong0;
+					partial.Body [j] = Constants.ulong0;
 				}
-				tempxp1.Sign = x.Sign;
+				partial.Sign = x.Sign;
 				// A zero block of b adds nothing, so only the partial product's exponent is kept
 				// in line with p.
 				if (b.Body [i] == Constants.ulong0) {
-					tempxp1.Exponent = p.Exponent;
+					partial.Exponent = p.Exponent;
 				} else {
 					rr = Constants.ulong0;
 					for (int j = Constants.nBody - Constants.int1; j >= Constants.int0; j --) {
-						tempxp1.Body [j] = (a.Body [j] * b.Body [i]) + rr;
-						rr = tempxp1.Body [j] / Constants.ulBase;
-						tempxp1.Body [j] -= rr * Constants.ulBase;
+						partial.Body [j] = (a.Body [j] * b.Body [i]) + rr;
+						rr = partial.Body [j] / Constants.ulBase;
+						partial.Body [j] -= rr * Constants.ulBase;
 					}
 					if (rr > Constants.ulong0) {
-						r = tempxp1.Body [Constants.nBody - Constants.int1];
+						r = partial.Body [Constants.nBody - Constants.int1];
 						for (int j = Constants.nBody - Constants.int1; j > Constants.int0; j --) {
-							tempxp1.Body [j] = tempxp1.Body [j - Constants.int1];
+							partial.Body [j] = partial.Body [j - Constants.int1];
 						}
-						tempxp1.Body [Constants.int0] = rr;
-						tempxp1.Exponent += Constants.nBaseE;
+						partial.Body [Constants.int0] = rr;
+						partial.Exponent += Constants.nBaseE;
 						if (r > Constants.ulRoundSection) {
 							Real.RealFromReal (h, Constants.realOneForRounding);
 							h.Sign = x.Sign;
-							h.Exponent = tempxp1.Exponent;
-							tempxp1 = tempxp1 + h;
+							h.Exponent = partial.Exponent;
+							partial = partial + h;
 						}
 					}
 				}
-				bool temp1xp1iszero = true;
+				bool partialIsZero = true;
 				for (int j = Constants.int0; j < Constants.nBody; j ++) {
-					if (tempxp1.Body [j] != Constants.ulong0) {
-						temp1xp1iszero = false;
+					if (partial.Body [j] != Constants.ulong0) {
+						partialIsZero = false;
 						break;
 					}
 				}
-				if (temp1xp1iszero) {
-					tempxp1.Sign = Constants.signZero;
+				if (partialIsZero) {
+					partial.Sign = Constants.signZero;
 				}
-				bool tempxp1isZero = true;
+				bool totalIsZero = true;
 				for (int j = Constants.int0; j < Constants.nBody; j ++) {
 					if (p.Body [j] != Constants.ulong0) {
-						tempxp1isZero = false;
+						totalIsZero = false;
 						break;
 					}
 				}
-				if (tempxp1isZero) {
+				if (totalIsZero) {
 					p.Sign = Constants.signZero;
 				}
 				// The manual add runs only when both the partial product and the running total are
 				// nonzero; if only the partial product is nonzero, it is copied into p.
-				if (temp1xp1iszero == false && tempxp1isZero == false) {
+				if (partialIsZero == false && totalIsZero == false) {
 					Real X = new Real (p);
-					Real Y = new Real (tempxp1);
+					Real Y = new Real (partial);
 					Y.Sign = x.Sign;
 					Real Z = new Real (x);
 					Real.AlignLeft (X);
@@ -926,20 +926,20 @@ namespace Obvifen
 					}
 					p.Exponent = Z.Exponent;
 				}
-				if (temp1xp1iszero == false) {
-					if (tempxp1isZero) {
-						p.Sign = tempxp1.Sign;
+				if (partialIsZero == false) {
+					if (totalIsZero) {
+						p.Sign = partial.Sign;
 						for (int k = Constants.int0; k < Constants.nBody; k ++) {
-							p.Body [k] = tempxp1.Body [k];
+							p.Body [k] = partial.Body [k];
 						}
-						p.Exponent = tempxp1.Exponent;
+						p.Exponent = partial.Exponent;
 					}
 				}
-				Real.RealFromReal (tempxp1, Constants.realZero);
+				Real.RealFromReal (partial, Constants.realZero);
 				// Each following block of b is one block more significant, so the partial
 				// product's exponent grows by nBaseE.
-				xp1exponent += Constants.nBaseE;
-				tempxp1.Exponent = xp1exponent;
+				partialExponent += Constants.nBaseE;
+				partial.Exponent = partialExponent;
 				rr = Constants.ulong0;
 			}
 			p.Sign = x.Sign;
@@ -989,7 +989,7 @@ namespace Obvifen
 			ulong r = Constants.ulong0;
 			Real xa = new Real (a);
 			Real.AlignLeft (xa);
-			Real overflow_X = new Real (xa);
+			Real quotient = new Real (xa);
 			ulong x1;
 			int p = 0;
 			// If the top block is smaller than the divisor, the first two blocks are taken
@@ -1000,11 +1000,11 @@ namespace Obvifen
 			} else {
 				x1 = xa.Body [p] * Constants.ulBase + xa.Body [p + Constants.int1];
 				p += 2;
-				overflow_X.Exponent -= Constants.nBaseE;
+				quotient.Exponent -= Constants.nBaseE;
 			}
 			for (int i = Constants.int0; i < Constants.nBody; i ++) {
-				overflow_X.Body [i] = x1 / b;
-				r = x1 - (overflow_X.Body [i] * b);
+				quotient.Body [i] = x1 / b;
+				r = x1 - (quotient.Body [i] * b);
 				if (p < Constants.nBody) {
 					x1 = (r * Constants.ulBase) + xa.Body [p];
 				} else {
@@ -1012,7 +1012,7 @@ namespace Obvifen
 				}
 				p ++;
 			}
-			return overflow_X;
+			return quotient;
 		}
 		
 		public static Real operator / (Real a, Real b)
