@@ -96,14 +96,14 @@ namespace Obvifen
 			}
 			string lefts, rights, temps, temps2, tempx;
 			string tempb = string.Empty;
-			int dotPos = 0;
-			int pos = 0;
-			if (s.Substring (0, 1) == Constants.sMinus) {
+			int dotPos = Constants.int0;
+			int pos = Constants.int0;
+			if (s.Substring (Constants.int0, Constants.int1) == Constants.sMinus) {
 				Sign = Constants.signMinus;
-				s = s.Substring (1);
-			} else if (s.Substring (0, 1) == Constants.sPlus) {
+				s = s.Substring (Constants.int1);
+			} else if (s.Substring (Constants.int0, Constants.int1) == Constants.sPlus) {
 				Sign = Constants.signPlus;
-				s = s.Substring (1);
+				s = s.Substring (Constants.int1);
 			} else {
 				Sign = Constants.signPlus;
 			}
@@ -119,36 +119,36 @@ namespace Obvifen
 			}
 			else if(dotIndex == -1 && eIndex > -1)
 			{
-				temps = s.Substring(0, eIndex);
-				tempx = s.Substring(eIndex + 1);
+				temps = s.Substring(Constants.int0, eIndex);
+				tempx = s.Substring(eIndex + Constants.int1);
 				Exponent = System.Convert.ToInt32(tempx);
 			}
 			else if(dotIndex > -1 && eIndex == -1)
 			{
-				lefts = s.Substring(0, dotIndex);
-				rights = s.Substring(dotIndex + 1);
+				lefts = s.Substring(Constants.int0, dotIndex);
+				rights = s.Substring(dotIndex + Constants.int1);
 				dotPos = rights.Length;
 				temps = lefts + rights;
 				Exponent = - dotPos;
 			}
 			else
 			{
-				tempx = s.Substring(eIndex + 1);
-				s = s.Substring(0, eIndex);
-				lefts = s.Substring(0, dotIndex);
-				rights = s.Substring(dotIndex + 1);
+				tempx = s.Substring(eIndex + Constants.int1);
+				s = s.Substring(Constants.int0, eIndex);
+				lefts = s.Substring(Constants.int0, dotIndex);
+				rights = s.Substring(dotIndex + Constants.int1);
 				dotPos = rights.Length;
 				temps = lefts + rights;
 				Exponent = System.Convert.ToInt32(tempx) - dotPos;
 			}
 			
 			// Remove leading 0 = zero
-			temps2 = temps.Substring (0, Constants.int1);
+			temps2 = temps.Substring (Constants.int0, Constants.int1);
 			// Leading zeros are removed one at a time; the last digit is kept, so an input made
 			// only of zeros leaves "0".
 			while (temps2 == Constants.sZero && temps.Length > Constants.int1) {
 				temps = temps.Substring (Constants.int1);
-				temps2 = temps.Substring (0, Constants.int1);
+				temps2 = temps.Substring (Constants.int0, Constants.int1);
 			}
 			// Align E mod nBaseE = 0
 			pos = Exponent % Constants.nBaseE;
@@ -184,7 +184,7 @@ namespace Obvifen
 				Real Y = new Real ();
 				Y.Sign = Sign;
 				Y.Exponent = Exponent;
-				Y.Body [Constants.nBody - 1] = Constants.ulong1;
+				Y.Body [Constants.nBody - Constants.int1] = Constants.ulong1;
 				Real.RealFromReal (this, this + Y);
 			}
 			// Test zero after reduction and rouding
@@ -640,8 +640,8 @@ namespace Obvifen
 					for (int i = Constants.nBody - Constants.int1; i > Constants.int0; i --) {
 						a.Body [i] = a.Body [i - Constants.int1];
 					}
-					a.Body [1] = a.Body [1] % Constants.ulBase;
-					a.Body [0] = a.Body [0] - a.Body [1];
+					a.Body [Constants.int1] = a.Body [Constants.int1] % Constants.ulBase;
+					a.Body [Constants.int0] = a.Body [Constants.int0] - a.Body [Constants.int1];
 					if (r > Constants.ulRoundSection) {
 						Real.RealFromReal (h, Constants.realOneForRounding);
 						h.Exponent = a.Exponent;
@@ -991,7 +991,7 @@ namespace Obvifen
 			Real.AlignLeft (xa);
 			Real quotient = new Real (xa);
 			ulong x1;
-			int p = 0;
+			int p = Constants.int0;
 			// If the top block is smaller than the divisor, the first two blocks are taken
 			// together and the exponent drops by one block to match.
 			if (xa.Body [Constants.int0] >= b) {
@@ -1082,8 +1082,8 @@ namespace Obvifen
 			// together with the dividend, so the ratio stays the same but the leading block
 			// carries more digits.
 			if (y0.Body [Constants.int0] <= 9999UL) {
-				y = y * 10000UL;
-				x0 = x0 * 10000UL;
+				y = y * Constants.ulongE4;
+				x0 = x0 * Constants.ulongE4;
 			}
 			// Dividing both operands by the divisor's leading block, then scaling both by
 			// 9999/10000, keeps their ratio and pushes the divisor just below one, so w = 1 - y
@@ -1091,9 +1091,9 @@ namespace Obvifen
 			ulong yi = y.Body [Constants.int0];
 			Real.DivideRealByUlong (y, y, yi);
 			Real.DivideRealByUlong (x0, x0, yi);
-			Real.DivideRealByUlong (y, y, 10000UL);
+			Real.DivideRealByUlong (y, y, Constants.ulongE4);
 			y = y * 9999UL;
-			Real.DivideRealByUlong (x0, x0, 10000UL);
+			Real.DivideRealByUlong (x0, x0, Constants.ulongE4);
 			x0 = x0 * 9999UL;
 			Real z = new Real (Constants.realOne);
 			Real.AlignLeft (z);
@@ -1388,12 +1388,12 @@ namespace Obvifen
 		public static void RealFromStringInternal (Real x, string s)
 		{
 			//	Converting a string (internal format) to real number
-			string ss = s.Substring (0, Constants.sSignStart.Length);
+			string ss = s.Substring (Constants.int0, Constants.sSignStart.Length);
 			// The prefix is checked with the length of sSignStart, so the test against sRealStart
 			// only works if the two have the same length.
 			if (ss == Constants.sRealStart) {
 				s = s.Substring (Constants.sRealStart.Length);
-				s = s.Substring (0, s.Length - Constants.sRealEnd.Length);
+				s = s.Substring (Constants.int0, s.Length - Constants.sRealEnd.Length);
 			}
 			int iStart = s.IndexOf (Constants.sSignStart) + Constants.sSignStart.Length;
 			int iEnd = s.IndexOf (Constants.sSignEnd) - iStart;
@@ -1570,7 +1570,7 @@ namespace Obvifen
 			if(temps.Length > Constants.nPrecisionShow + 2)
 			{
 				tempb = temps.Substring(Constants.nPrecisionShow + 2);
-				temps = temps.Substring(0, Constants.nPrecisionShow + 2);
+				temps = temps.Substring(Constants.int0, Constants.nPrecisionShow + 2);
 				tempre = tempb.Substring (Constants.int0, Constants.int1);
 				if (tempre == Constants.sFive || tempre == Constants.sSix 
 			        || tempre == Constants.sSeven || tempre == Constants.sEight || tempre == Constants.sNine) 
@@ -1579,7 +1579,7 @@ namespace Obvifen
 					Real yy = new Real ();
 					yy.Sign = xx.Sign;
 					yy.Exponent = xx.Exponent;
-					yy.Body [Constants.nBody - 1] = Constants.ulong10;
+					yy.Body [Constants.nBody - Constants.int1] = Constants.ulong10;
 					Real xr = xx + yy;
 					xr.Exponent += exps;
 					temps = RealToScientificRound (xr);
@@ -1605,7 +1605,7 @@ namespace Obvifen
 				Real.RealFromReal (x, Constants.realZero);
 				return;
 			}
-			string z = s.Substring (0, 1);
+			string z = s.Substring (Constants.int0, Constants.int1);
 			// A string starting with "<" (or "+<" or "-<") is taken as the internal format; the
 			// length limits keep short user input on the normal parser.
 			if (s.Length > 16 && z == "<") {
@@ -1613,7 +1613,7 @@ namespace Obvifen
 				return;
 			}
 			if (s.Length > 17) {
-				string y = s.Substring (0, 2);
+				string y = s.Substring (Constants.int0, 2);
 				if (y == "+<") {
 					s = s.Substring (Constants.int1);
 					Real.RealFromStringInternal (x, s);
