@@ -51,9 +51,6 @@ namespace SolnoTia
         public Real Y = new Real();
         public PowerDec(Real b, Real e)
         {
-            Real zero = new Real(Constants.realZero);
-            Real realOne = new Real(Constants.realOne);
-
             // The decomposed inputs are stored before any early return, so callers can read them
             // even when Y is only a flag.
             Real.RealFromReal(DecBase, b);
@@ -68,34 +65,34 @@ namespace SolnoTia
                 Y.Sign = Constants.signNaN;
                 return;
             }
-            if (e == realOne)
+            if (e == Constants.realOne)
             {
                 Real.RealFromReal(Y, b);
                 return;
             }
-            if (b == realOne)
+            if (b == Constants.realOne)
             {
                 Real.RealFromReal(Y, b);
                 return;
             }
-            if (e == zero && b != zero)
+            if (e == Constants.realZero && b != Constants.realZero)
             {
-                Real.RealFromReal(Y, realOne);
+                Real.RealFromReal(Y, Constants.realOne);
                 return;
             }
-            if (b == zero && e < zero)
+            if (b == Constants.realZero && e < Constants.realZero)
             {
                 Y.Sign = Constants.signInfinity;
                 return;
             }
-            if (b == zero && e == zero)
+            if (b == Constants.realZero && e == Constants.realZero)
             {
                 Y.Sign = Constants.signUncertainty;
                 return;
             }
-            if (b == zero && e > zero)
+            if (b == Constants.realZero && e > Constants.realZero)
             {
-                Real.RealFromReal(Y, zero);
+                Real.RealFromReal(Y, Constants.realZero);
                 return;
             }
             if (b.Sign == Constants.signUncertainty || e.Sign == Constants.signUncertainty || e.Sign == Constants.signInfinity)
@@ -103,24 +100,20 @@ namespace SolnoTia
                 Y.Sign = Constants.signUncertainty;
                 return;
             }
-            if (b < zero)
+            if (b < Constants.realZero)
             {
                 // For a negative base with |e| < 1, the exponent is treated as 1/n. A result is
                 // real only when n is odd, that is when (1/e) mod 2 lies within realTunePower1 of
                 // 1. In that case (-b)^e is negated, so (-8)^(1/3) = -2. An even n gives NaN.
-                if ((e > zero && e < realOne) || (e < zero && e > -realOne))
+                if ((e > Constants.realZero && e < Constants.realOne) || (e < Constants.realZero && e > -Constants.realOne))
                 {
-                    Real absE = new Real();
-                    Real.Abs(absE, e);
-                    Real RationalPart = new Real();
-                    Real MinusOnePowerOfNumerator = new Real();
-                    Real Value = new Real();
+                    Real reciprocalModTwo = new Real();
+                    Real distanceFromOdd = new Real();
 
-                    Real.RealFromReal(Value, Constants.realTunePower1);
-                    Real.Abs(RationalPart, ((realOne) / e) % Constants.realTwo);
-                    Real.Abs(MinusOnePowerOfNumerator, RationalPart - realOne);
+                    Real.Abs(reciprocalModTwo, (Constants.realOne / e) % Constants.realTwo);
+                    Real.Abs(distanceFromOdd, reciprocalModTwo - Constants.realOne);
 
-                    if (MinusOnePowerOfNumerator < Value)
+                    if (distanceFromOdd < Constants.realTunePower1)
                     {
                         Power pb1 = new Power(-b, e);
                         Real.RealFromReal(Y, -pb1.Y);
@@ -132,25 +125,20 @@ namespace SolnoTia
                 // For a negative base with |e| >= 1, an odd integer exponent (e mod 2 near 1)
                 // negates (-b)^e, and an even one (e mod 2 near 0) keeps it. Any non-integer
                 // exponent gives NaN.
-                if (e >= realOne || e <= -realOne)
+                if (e >= Constants.realOne || e <= -Constants.realOne)
                 {
-                    Real minusOnePowerOfNumerator1 = new Real();
-                    Real minusOnePowerOfNumerator2 = new Real();
-                    Real rationalPart = new Real();
-                    Real absE = new Real();
-                    Real value = new Real();
+                    Real distanceFromOdd = new Real();
+                    Real exponentModTwo = new Real();
 
-                    Real.RealFromReal(value, Constants.realTunePower2);
-                    Real.Abs(absE, e);
-                    Real.Abs(rationalPart, e % Constants.realTwo);
-                    Real.Abs(minusOnePowerOfNumerator1, rationalPart - realOne);
-                    if (minusOnePowerOfNumerator1 < value)
+                    Real.Abs(exponentModTwo, e % Constants.realTwo);
+                    Real.Abs(distanceFromOdd, exponentModTwo - Constants.realOne);
+                    if (distanceFromOdd < Constants.realTunePower2)
                     {
                         PowerDec pb2 = new PowerDec(-b, e);
                         Real.RealFromReal(Y, -pb2.Y);
                         return;
                     }
-                    if (rationalPart < value)
+                    if (exponentModTwo < Constants.realTunePower2)
                     {
                         PowerDec pb2 = new PowerDec(-b, e);
                         Real.RealFromReal(Y, pb2.Y);
@@ -162,71 +150,68 @@ namespace SolnoTia
             }
             // A base below 1 is inverted, so the recursion only ever runs the series paths with b
             // > 1. For example, 0.5^-2 = 2^2.
-            if (b < realOne && e < zero)
+            if (b < Constants.realOne && e < Constants.realZero)
             {
-                PowerDec pb3 = new PowerDec((realOne / b), -e);
+                PowerDec pb3 = new PowerDec((Constants.realOne / b), -e);
                 Real.RealFromReal(Y, pb3.Y);
                 return;
             }
-            if (b < realOne && e > zero)
+            if (b < Constants.realOne && e > Constants.realZero)
             {
-                PowerDec pb4 = new PowerDec(realOne / b, e);
-                Real.RealFromReal(Y, realOne / pb4.Y);
+                PowerDec pb4 = new PowerDec(Constants.realOne / b, e);
+                Real.RealFromReal(Y, Constants.realOne / pb4.Y);
                 return;
             }
             // For b > 1 with a negative exponent, the code computes b^-e and takes its reciprocal.
-            if (b > realOne && e < zero)
+            if (b > Constants.realOne && e < Constants.realZero)
             {
                 PowerDec pb5 = new PowerDec(b, -e);
-                Real.RealFromReal(Y, realOne / pb5.Y);
+                Real.RealFromReal(Y, Constants.realOne / pb5.Y);
                 return;
             }
             // For e > 1 the value is taken through base-10 logarithms: b^e = 10^(e*log10 b). The
             // fractional part of e*log10 b goes to a recursive power of ten, and the integer part
             // goes into the exponent field.
-            if (e > realOne)
+            if (e > Constants.realOne)
             {
-                Real Tmp4PowBothrraside;
-                Real value4Truncation;
+                Real fractionalPart;
                 Log10Dec b1 = new Log10Dec(b);
-                Real cRR = new Real(e * b1.Y);
-                Real iPart2Th = new Real();
+                Real tenExponent = new Real(e * b1.Y);
+                Real integerPart = new Real();
 
-                Real.IntegerPart(iPart2Th, cRR);
-                value4Truncation = cRR - iPart2Th;
-                PowerDec pb6 = new PowerDec(Constants.realTen, value4Truncation); // partial power
+                Real.IntegerPart(integerPart, tenExponent);
+                fractionalPart = tenExponent - integerPart;
+                PowerDec pb6 = new PowerDec(Constants.realTen, fractionalPart); // partial power
 
                 Real base10Exp = new Real(Constants.ulBaseE);
                 // The integer part is split into whole multiples of ulBaseE, which are carried in
                 // the Real exponent, and a remainder that is applied by repeated multiplication by
                 // ten.
-                Real powerBy10 = new Real(iPart2Th / base10Exp);
-                Real iPart1HMS = new Real();
-                Real.IntegerPart(iPart1HMS, powerBy10);
-                Real.Multiply(iPart1HMS, iPart1HMS, base10Exp);
-                Real remainder4IPart1HMS = new Real(iPart2Th - iPart1HMS);
+                Real blocks = new Real(integerPart / base10Exp);
+                Real blockExponent = new Real();
+                Real.IntegerPart(blockExponent, blocks);
+                Real.Multiply(blockExponent, blockExponent, base10Exp);
+                Real remainingExponent = new Real(integerPart - blockExponent);
                 Real powerOf10Int = new Real(Constants.ulong1); // power of 10 Integer
-                Real.AlignRight(iPart1HMS);
+                Real.AlignRight(blockExponent);
                 // If the multiple does not fit in the last body word, the result cannot be
                 // represented and is flagged as infinity.
-                if (iPart1HMS.Exponent != 0 || iPart1HMS.Body[Constants.nBody - 2] != Constants.ulong0)
+                if (blockExponent.Exponent != 0 || blockExponent.Body[Constants.nBody - 2] != Constants.ulong0)
                 {// parameter too large
                     Y.Sign = Constants.signInfinity;
                     return;
                 }
-                powerOf10Int.Exponent = (Int32)iPart1HMS.Body[Constants.nBody - 1];
+                powerOf10Int.Exponent = (Int32)blockExponent.Body[Constants.nBody - 1];
                 // The remainder counts down by one and multiplies by ten each time. It must be a
                 // non-negative integer, or the loop count is off.
-                for (; remainder4IPart1HMS > Constants.realZero; remainder4IPart1HMS--)
+                for (; remainingExponent > Constants.realZero; remainingExponent--)
                 {
                     Real.Multiply(powerOf10Int, powerOf10Int, Constants.realTen);
                 }
-                Tmp4PowBothrraside = powerOf10Int * pb6.Y;
-
-                Real.RealFromReal(Y, Tmp4PowBothrraside);
+                Real.RealFromReal(Y, powerOf10Int * pb6.Y);
                 return;
             }
-            if (e > zero && e < realOne)
+            if (e > Constants.realZero && e < Constants.realOne)
             {
                 Real baseAligned = new Real(b);
                 Real.AlignRight(baseAligned);
@@ -239,51 +224,49 @@ namespace SolnoTia
                     // each part separately. For example, k = 30 and e = 0.5 give 10^15 * 10^0.
                     Real exponentMultiply = new Real(exponentOfBase);
                     Real.Multiply(exponentMultiply, exponentMultiply, e);
-                    Real iParteExponentMultiply = new Real();
-                    Real.IntegerPart(iParteExponentMultiply, exponentMultiply);
+                    Real integerExponentMultiply = new Real();
+                    Real.IntegerPart(integerExponentMultiply, exponentMultiply);
                     Real restExponentMultiply = new Real();
-                    Real.Subtract(restExponentMultiply, exponentMultiply, iParteExponentMultiply);
+                    Real.Subtract(restExponentMultiply, exponentMultiply, integerExponentMultiply);
 
-                    Real baseRealExpo = new Real();
-                    Real.RealFromReal(baseRealExpo, baseAligned);
-                    baseRealExpo.Exponent = 0;
+                    Real mantissa = new Real();
+                    Real.RealFromReal(mantissa, baseAligned);
+                    mantissa.Exponent = 0;
 
-                    PowerDec pb7 = new PowerDec(baseRealExpo, e);
-                    Real powRealPowB = new Real();
-                    Real.RealFromReal(powRealPowB, pb7.Y);
+                    PowerDec pb7 = new PowerDec(mantissa, e);
+                    Real mantissaPower = new Real();
+                    Real.RealFromReal(mantissaPower, pb7.Y);
 
-                    PowerDec pb8 = new PowerDec(Constants.realTen, iParteExponentMultiply);
-                    Real tenPowRealPartPow = new Real();
-                    Real.RealFromReal(tenPowRealPartPow, pb8.Y);
+                    PowerDec pb8 = new PowerDec(Constants.realTen, integerExponentMultiply);
+                    Real tenPowIntegerPart = new Real();
+                    Real.RealFromReal(tenPowIntegerPart, pb8.Y);
 
                     PowerDec pb9 = new PowerDec(Constants.realTen, restExponentMultiply);
-                    Real tenPowRESTPowLN = new Real();
-                    Real.RealFromReal(tenPowRESTPowLN, pb9.Y);
+                    Real tenPowRestPart = new Real();
+                    Real.RealFromReal(tenPowRestPart, pb9.Y);
 
-                    Real.Multiply(powRealPowB, powRealPowB, tenPowRealPartPow);
-                    Real.Multiply(powRealPowB, powRealPowB, tenPowRESTPowLN);
-                    Y = powRealPowB;
+                    Real.Multiply(mantissaPower, mantissaPower, tenPowIntegerPart);
+                    Real.Multiply(mantissaPower, mantissaPower, tenPowRestPart);
+                    Y = mantissaPower;
                     return;
                 }
                 // Direct path for 0 < e < 1 and a base whose aligned exponent is at most 20 in
                 // magnitude: b^e = exp(e*ln b).
                 LnDec b2 = new LnDec(b);
-                Real Power = new Real(realOne);
-                Real numXInMinusOnePower = new Real(e * b2.Y);
-                Real pPart2P = new Real(realOne);
-                Real pPart2RealZero = new Real(Constants.RealPracticalZero);
-                Real rezPart2RealZero = new Real(-pPart2RealZero);
-                ulong loopControlAll = 1;
-                while ((pPart2P < rezPart2RealZero) || (pPart2P > pPart2RealZero))
+                Real sum = new Real(Constants.realOne);
+                Real exponentTimesLn = new Real(e * b2.Y);
+                Real term = new Real(Constants.realOne);
+                ulong termIndex = 1;
+                while ((term < -Constants.RealPracticalZero) || (term > Constants.RealPracticalZero))
                 {
-                    Real.Multiply(pPart2P, pPart2P, numXInMinusOnePower / loopControlAll);
-                    Real.Add(Power, Power, pPart2P);
-                    loopControlAll++;
+                    Real.Multiply(term, term, exponentTimesLn / termIndex);
+                    Real.Add(sum, sum, term);
+                    termIndex++;
                 }
-                Y = Power;
+                Y = sum;
                 // The last body word is cleared when it is below 1000, which drops small residual
                 // digits left by the series.
-                if (Y.Body[Constants.nBody - 1] < 1000) // test for distribution of digits
+                if (Y.Body[Constants.nBody - 1] < Constants.ulongE3) // test for distribution of digits
                     Y.Body[Constants.nBody - 1] = Constants.ulong0;
                 return;
             }
