@@ -360,22 +360,22 @@ namespace SolnoTia
             }
             // Series for ln around 2: ln y = ln 2 + sum of (-1)^(k+1) * ((y-2)/2)^k / k. It
             // converges because |y-2|/2 < 1 for y in [1, e).
-            Real Ln = new Real(Constants.realLn2);
-            Real x_1 = new Real(Constants.realMinusOne);
-            Real PowerOf_X_1 = new Real(Constants.realOne);
-            Real Part2Pln = new Real(Constants.realOne);
-            ulong loopControlAll = 1;
+            Real sum = new Real(Constants.realLn2);
+            Real termSign = new Real(Constants.realMinusOne);
+            Real power = new Real(Constants.realOne);
+            Real term = new Real(Constants.realOne);
+            ulong termIndex = 1;
             // The loop stops when a term falls within realPrecisionForLnLog. Log10Dec uses
             // RealPracticalZero for the same test.
-            while (Part2Pln < -Constants.realPrecisionForLnLog || Part2Pln > Constants.realPrecisionForLnLog)
+            while (term < -Constants.realPrecisionForLnLog || term > Constants.realPrecisionForLnLog)
             {
-                Real.ChangeSign(x_1);
-                Real.Multiply(PowerOf_X_1, PowerOf_X_1, ((prepareX - Constants.realTwo) * Constants.realFiveOverTen));
-                Real.RealFromReal(Part2Pln, x_1 * PowerOf_X_1 / loopControlAll);
-                Real.Add(Ln, Ln, Part2Pln);
-                loopControlAll++;
+                Real.ChangeSign(termSign);
+                Real.Multiply(power, power, ((prepareX - Constants.realTwo) * Constants.realFiveOverTen));
+                Real.RealFromReal(term, termSign * power / termIndex);
+                Real.Add(sum, sum, term);
+                termIndex++;
             }
-            Real.RealFromReal(Y, realPowerOfE + Ln);
+            Real.RealFromReal(Y, realPowerOfE + sum);
         }
     }
     #endregion
@@ -471,22 +471,22 @@ namespace SolnoTia
                 Real.Divide(prepareX, prepareX, Constants.realNumE);
                 realPowerOfE++;
             }
-            Real Ln = new Real(Constants.realLn2);
-            Real x_1 = new Real(Constants.realMinusOne);
-            Real PowerOf_X_1 = new Real(Constants.realOne);
-            Real Part2Pln = new Real(Constants.realOne);
-            ulong loopControlAll = 1;
-            while (Part2Pln < -Constants.RealPracticalZero || Part2Pln > Constants.RealPracticalZero)
+            Real sum = new Real(Constants.realLn2);
+            Real termSign = new Real(Constants.realMinusOne);
+            Real power = new Real(Constants.realOne);
+            Real term = new Real(Constants.realOne);
+            ulong termIndex = 1;
+            while (term < -Constants.RealPracticalZero || term > Constants.RealPracticalZero)
             {
-                Real.ChangeSign(x_1);
-                Real.Multiply(PowerOf_X_1, PowerOf_X_1, ((prepareX - Constants.realTwo) * Constants.realFiveOverTen));
-                Real.RealFromReal(Part2Pln, x_1 * PowerOf_X_1 / loopControlAll);
-                Real.Add(Ln, Ln, Part2Pln);
-                loopControlAll++;
+                Real.ChangeSign(termSign);
+                Real.Multiply(power, power, ((prepareX - Constants.realTwo) * Constants.realFiveOverTen));
+                Real.RealFromReal(term, termSign * power / termIndex);
+                Real.Add(sum, sum, term);
+                termIndex++;
             }
             // log10 x = k + ln(preX)/ln 10, where ln(preX) comes from the same ln-around-2 series
             // after dividing out powers of e.
-            Real.RealFromReal(Y, exponent + (realPowerOfE + Ln) / Constants.realLn10);
+            Real.RealFromReal(Y, exponent + (realPowerOfE + sum) / Constants.realLn10);
         }
     }
 
