@@ -526,10 +526,9 @@ namespace SolnoTia
                 Real.RealFromReal(Y,-sinDec.Y);
                 return;
             }
-            Real maxInArgument = new Real(); Real.RealFromReal(maxInArgument, Constants.realTuneSinMax);
             // Past realTuneSinMax, reduction by 2*pi is not trusted, so the result is flagged as
             // uncertain.
-            if (x > maxInArgument)
+            if (x > Constants.realTuneSinMax)
             {
                 Y.Sign = Constants.signUncertainty;
                 return;
@@ -537,51 +536,47 @@ namespace SolnoTia
             
             Real realX = new Real(x);
             Real.AlignByTwoPi(realX); // bring original realX input to double-Pi
-            Real _absPi = new Real(realX); Real.Abs(_absPi,_absPi);
-            Real preX = new Real();
-            Real.RealFromReal(preX,Constants.realTuneSinCos1);
-            Real preXFromPiReal = new Real(_absPi - Constants.realPi); // detect pi
-            Real.Abs(preXFromPiReal, preXFromPiReal);
-            Real preXFromHalfPiReal = new Real(_absPi - Constants.realPiOverTwo); // detect Pi/2
-            Real.Abs(preXFromHalfPiReal, preXFromHalfPiReal);
-            Real preXFrom1Pi5over2Real = new Real(_absPi - Constants.realThreePiOverTwo); // detect 1,5Pi
-            Real.Abs(preXFrom1Pi5over2Real, preXFrom1Pi5over2Real);
+            Real absX = new Real(realX); Real.Abs(absX,absX);
+            Real distanceFromPi = new Real(absX - Constants.realPi); // detect pi
+            Real.Abs(distanceFromPi, distanceFromPi);
+            Real distanceFromHalfPi = new Real(absX - Constants.realPiOverTwo); // detect Pi/2
+            Real.Abs(distanceFromHalfPi, distanceFromHalfPi);
+            Real distanceFromThreeHalfPi = new Real(absX - Constants.realThreePiOverTwo); // detect 1,5Pi
+            Real.Abs(distanceFromThreeHalfPi, distanceFromThreeHalfPi);
             // An argument within realTuneSinCos1 of 0, pi/2, pi or 3pi/2 returns the exact value.
             // This keeps series noise out of results like sin(pi) = 0.
-            if (_absPi < preX || preXFromPiReal < preX)
+            if (absX < Constants.realTuneSinCos1 || distanceFromPi < Constants.realTuneSinCos1)
             {
                 Real.RealFromReal(Y, Constants.realZero);
                 return;
             }
-            if (preXFromHalfPiReal < preX)
+            if (distanceFromHalfPi < Constants.realTuneSinCos1)
             {
                 Real.RealFromReal(Y, Constants.realOne);
                 return;
             }
-            if (preXFrom1Pi5over2Real < preX)
+            if (distanceFromThreeHalfPi < Constants.realTuneSinCos1)
             {
                 Real.RealFromReal(Y, Constants.realMinusOne);
                 return;
             }
-            Real result = new Real(realX);
-            Real preResult = new Real(realX);
-            Real pre2result = new Real(realX * realX);
+            Real term = new Real(realX);
+            Real sum = new Real(realX);
+            Real xSquared = new Real(realX * realX);
             ulong aa = 0; // Denominators of sin series: (2n)(2n+1)
             ulong bb = 1;
-            Int32 loopControlSin = 0;
             // Maclaurin series: each term is the previous one times -x^2/((2n)(2n+1)). The first
             // pass divides by 2*3.
-            while (result < -Constants.RealPracticalZero || result > Constants.RealPracticalZero)
+            while (term < -Constants.RealPracticalZero || term > Constants.RealPracticalZero)
             {
                 aa += 2;
                 bb += 2;
-                Real.ChangeSign(result);
-                Real.Multiply(result, result, pre2result);
-                Real.DivideRealByUlong(result, result, aa * bb);
-                Real.Add(preResult, preResult, result);
-                loopControlSin++;
+                Real.ChangeSign(term);
+                Real.Multiply(term, term, xSquared);
+                Real.DivideRealByUlong(term, term, aa * bb);
+                Real.Add(sum, sum, term);
             }
-            Real.RealFromReal(Y, preResult);
+            Real.RealFromReal(Y, sum);
         }
     }
     #endregion
@@ -620,8 +615,7 @@ namespace SolnoTia
                 Real.RealFromReal(Y, cosDec.Y);
                 return;
             }
-            Real maxInArgumentCos = new Real(); Real.RealFromReal(maxInArgumentCos, Constants.realTuneSinMax);
-            if (x > maxInArgumentCos)
+            if (x > Constants.realTuneSinMax)
             {
                 Y.Sign = Constants.signUncertainty;
                 return;
@@ -629,27 +623,25 @@ namespace SolnoTia
 
             Real realX = new Real(x);
             Real.AlignByTwoPi(realX);
-            Real _absPi = new Real(realX); Real.Abs(_absPi, _absPi);
-            Real preX = new Real();
-            Real.RealFromReal(preX, Constants.realTuneSinCos1);
-            Real preXFromHalfPiReal = new Real(_absPi - Constants.realPiOverTwo); // detect Pi/2
-            Real.Abs(preXFromHalfPiReal, preXFromHalfPiReal);
-            Real preXFrom1Pi5over2Real = new Real(_absPi - Constants.realThreePiOverTwo); // detect 1,5Pi
-            Real.Abs(preXFrom1Pi5over2Real, preXFrom1Pi5over2Real);
-            Real preXFromPiReal = new Real(_absPi - Constants.realPi); // detect Pi
-            Real.Abs(preXFromPiReal, preXFromPiReal);
-            if (_absPi < preX)
+            Real absX = new Real(realX); Real.Abs(absX, absX);
+            Real distanceFromHalfPi = new Real(absX - Constants.realPiOverTwo); // detect Pi/2
+            Real.Abs(distanceFromHalfPi, distanceFromHalfPi);
+            Real distanceFromThreeHalfPi = new Real(absX - Constants.realThreePiOverTwo); // detect 1,5Pi
+            Real.Abs(distanceFromThreeHalfPi, distanceFromThreeHalfPi);
+            Real distanceFromPi = new Real(absX - Constants.realPi); // detect Pi
+            Real.Abs(distanceFromPi, distanceFromPi);
+            if (absX < Constants.realTuneSinCos1)
             {
                 Real.RealFromReal(Y, Constants.realOne);
                 return;
             }
-            if (preXFromPiReal < preX)
+            if (distanceFromPi < Constants.realTuneSinCos1)
             {
                 Real.RealFromReal(Y, Constants.realMinusOne);
                 return;
             }
 
-            if (preXFromHalfPiReal < preX || preXFrom1Pi5over2Real < preX)
+            if (distanceFromHalfPi < Constants.realTuneSinCos1 || distanceFromThreeHalfPi < Constants.realTuneSinCos1)
             {
                 Real.RealFromReal(Y, Constants.realZero);
                 return;
@@ -657,23 +649,21 @@ namespace SolnoTia
 
             // The cos series starts at 1, and each term is the previous one times
             // -x^2/((2n-1)(2n)). The first pass divides by 1*2.
-            Real result = new Real(Constants.realOne);
-            Real preResult = new Real(Constants.realOne);
-            Real pre2result = new Real(realX * realX);
+            Real term = new Real(Constants.realOne);
+            Real sum = new Real(Constants.realOne);
+            Real xSquared = new Real(realX * realX);
             long aa = -1; // Denominators of cos series: (2n-1)(2n)
             long bb = 0;
-            ulong loopControlSin = 0;
-            while (result < -Constants.RealPracticalZero || result > Constants.RealPracticalZero)
+            while (term < -Constants.RealPracticalZero || term > Constants.RealPracticalZero)
             {
                 aa += 2;
                 bb += 2;
-                Real.ChangeSign(result);
-                Real.Multiply(result, result, pre2result);
-                Real.DivideRealByLong(result, result, aa * bb);
-                Real.Add(preResult, preResult, result);
-                loopControlSin++;
+                Real.ChangeSign(term);
+                Real.Multiply(term, term, xSquared);
+                Real.DivideRealByLong(term, term, aa * bb);
+                Real.Add(sum, sum, term);
             }
-            Real.RealFromReal(Y, preResult);
+            Real.RealFromReal(Y, sum);
         }
     }
     #endregion
