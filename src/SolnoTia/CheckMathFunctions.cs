@@ -837,19 +837,17 @@ namespace SolnoTia
                 Y.Sign = Constants.signNaN;
                 return;
             }
-            Real preX = new Real(); Real.RealFromReal(preX, Constants.realTuneAsin1);
-            Real _x1 = new Real(); Real.Abs(_x1, x);
-            Real _1_x = new Real(Constants.realOne - _x1);
-            Real x_1 = new Real(Constants.realOne - x);
+            Real absX = new Real(); Real.Abs(absX, x);
+            Real oneMinusX = new Real(Constants.realOne - x);
             // A value within realTuneAsin1 of 1 or -1 snaps to plus or minus pi/2, where the
             // series and the sqrt(1-x^2) form both break down.
-            if (x_1 < preX)
+            if (oneMinusX < Constants.realTuneAsin1)
             {
                 Y = Constants.realPiOverTwo;
                 return;
             }
-            Real _1x = new Real(Constants.realOne + x);
-            if (_1x < preX)
+            Real onePlusX = new Real(Constants.realOne + x);
+            if (onePlusX < Constants.realTuneAsin1)
             {
                 Y = -Constants.realPiOverTwo;
                 return;
@@ -857,29 +855,26 @@ namespace SolnoTia
 
             // For |x| <= 0.7 the arcsin series is used: the term factor grows by (2n-1)/(2n) *
             // x^2, and the sum adds factor/(2n+1). The loop is capped at 500 iterations.
-            if (_x1 <= Constants.realSevenOverTen) 
+            if (absX <= Constants.realSevenOverTen) 
             {
                 ulong xxD = 0; //xx denominator
                 ulong xxN = 1; //xx numerator
-                Real loopXX = new Real(Constants.realMinusOne);
-                Real powerN = new Real(x);
-                Real iterDiv = new Real();
-                Real sumE = new Real();
+                Real oddFactor = new Real(Constants.realMinusOne);
+                Real factor = new Real(x);
                 Real arcSin = new Real(x);
-                Real Tmp4Check = new Real(x);
+                Real term = new Real(x);
                 
-                for (Int32 aa = 0; (Tmp4Check < -Constants.RealPracticalZero || Tmp4Check > Constants.RealPracticalZero) && aa<500; aa++)
+                for (Int32 aa = 0; (term < -Constants.RealPracticalZero || term > Constants.RealPracticalZero) && aa<500; aa++)
                 {
                     xxD += 2;
                     xxN += 2;
-                    Real.Add(loopXX, loopXX, Constants.realTwo);
-                    Real.Multiply(powerN, powerN, loopXX);
-                    Real.Multiply(powerN, powerN, x);
-                    Real.Multiply(powerN, powerN, x);
-                    Real.RealFromReal(iterDiv, powerN / xxD);
-                    Real.RealFromReal(powerN, iterDiv);
-                    Real.RealFromReal(Tmp4Check, powerN / xxN);
-                    Real.Add(arcSin, arcSin, Tmp4Check);
+                    Real.Add(oddFactor, oddFactor, Constants.realTwo);
+                    Real.Multiply(factor, factor, oddFactor);
+                    Real.Multiply(factor, factor, x);
+                    Real.Multiply(factor, factor, x);
+                    Real.RealFromReal(factor, factor / xxD);
+                    Real.RealFromReal(term, factor / xxN);
+                    Real.Add(arcSin, arcSin, term);
                 }
                 Real.RealFromReal(Y, arcSin);
                 return;
@@ -995,22 +990,22 @@ namespace SolnoTia
                 return;
             }
 
-            ulong x2Power = 1;//2n+1
-            Real xPowerOfArk = new Real(x);
-            Real XofArk = new Real();
-            Real suArk = new Real(x);
+            ulong oddDenominator = 1;//2n+1
+            Real power = new Real(x);
+            Real term = new Real();
+            Real sum = new Real(x);
             // Series for atan: x - x^3/3 + x^5/5 - ... The loop stops when the running power,
             // before it is divided by 2n+1, falls within RealPracticalZero.
-            while (xPowerOfArk < -Constants.RealPracticalZero || xPowerOfArk > Constants.RealPracticalZero)
+            while (power < -Constants.RealPracticalZero || power > Constants.RealPracticalZero)
             {
-                x2Power += 2;
-                Real.Multiply(xPowerOfArk, xPowerOfArk, Constants.realMinusOne);
-                Real.Multiply(xPowerOfArk, xPowerOfArk, x);
-                Real.Multiply(xPowerOfArk, xPowerOfArk, x);
-                Real.RealFromReal(XofArk, xPowerOfArk / x2Power);
-                Real.Add(suArk, suArk, XofArk);
+                oddDenominator += 2;
+                Real.Multiply(power, power, Constants.realMinusOne);
+                Real.Multiply(power, power, x);
+                Real.Multiply(power, power, x);
+                Real.RealFromReal(term, power / oddDenominator);
+                Real.Add(sum, sum, term);
             }
-            Real.RealFromReal(Y, suArk);
+            Real.RealFromReal(Y, sum);
         }
     }
     #endregion
