@@ -62,8 +62,6 @@ namespace SolnoTia
             // X is stored first so it matches the argument on every exit path, including the NaN
             // and endpoint returns.
             Obvifen.Real.RealFromReal(X, x);
-            Obvifen.Real a;
-            Obvifen.Real b;
 
             if (x.Sign == Obvifen.Constants.signNaN)
                 {
@@ -92,10 +90,8 @@ namespace SolnoTia
                 Y.Sign = Obvifen.Constants.signNaN;
                 return;
                 }
-            a = new Obvifen.Real(Obvifen.Constants.realOne);
             // For |x| > 1, acsc(x) = asin(1/x); for example, x = 2 gives asin(0.5), about 0.5236.
-            b = new Obvifen.Real(a / x);
-            AsinDec c = new AsinDec(b);
+            AsinDec c = new AsinDec(Obvifen.Constants.realOne / x);
             Obvifen.Real.RealFromReal(Y, c.Y);
             }
         }

@@ -72,8 +72,8 @@ namespace SolnoTia
             Obvifen.Real a;
             Obvifen.Real b;
             Obvifen.Real c;
-            long totalMultiplier;
-            long flip;
+            long oddFactor;
+            long evenFactor;
             PowerDec d;
             PowerDec v; 
             Obvifen.Real e;
@@ -85,20 +85,20 @@ namespace SolnoTia
                 a = new Obvifen.Real(Obvifen.Constants.realOne);
                 b = new Obvifen.Real(Obvifen.Constants.realOne);
                 c = new Obvifen.Real();
-                // totalMultiplier starts at -1 and flip at 0, so after the first +2 they are 1 and
+                // oddFactor starts at -1 and evenFactor at 0, so after the first +2 they are 1 and
                 // 2; the divisor (2k-1)(2k) gives term k from term k-1.
-                totalMultiplier = -1;
-                flip = 0;
+                oddFactor = -1;
+                evenFactor = 0;
 
                 // Iteration ends when the current term is within RealPracticalZero of zero.
                 while ((a < -Obvifen.Constants.RealPracticalZero) || (a > Obvifen.Constants.RealPracticalZero))
                     {
-                    totalMultiplier += 2;
-                    flip += 2;
+                    oddFactor += 2;
+                    evenFactor += 2;
                     Obvifen.Real.Multiply(c, x, x);
                     // For k = 1 the divisor is 1*2, so a becomes x^2/2; for k = 2 it is 3*4,
                     // giving x^4/24.
-                    Obvifen.Real.DivideRealByLong(c, c, totalMultiplier * flip);
+                    Obvifen.Real.DivideRealByLong(c, c, oddFactor * evenFactor);
                     Obvifen.Real.Multiply(a, a, c);
                     Obvifen.Real.Add(b, b, a);
                     }

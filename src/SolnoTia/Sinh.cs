@@ -61,8 +61,8 @@ namespace SolnoTia
             Obvifen.Real a;
             Obvifen.Real b;
             Obvifen.Real c;
-            ulong totalMultiplier;
-            ulong flip;
+            ulong evenFactor;
+            ulong oddFactor;
             PowerDec d;
             PowerDec v;
             Obvifen.Real e;
@@ -85,21 +85,21 @@ namespace SolnoTia
                 a = new Obvifen.Real(x);
                 b = new Obvifen.Real(x);
                 c = new Obvifen.Real();
-                // totalMultiplier and flip are 2k and 2k+1 for term k; their product turns term
+                // evenFactor and oddFactor are 2k and 2k+1 for term k; their product turns term
                 // k-1 into term k.
-                totalMultiplier = 0;
-                flip = 1;
+                evenFactor = 0;
+                oddFactor = 1;
                 // The loop stops once the latest term a is within RealPracticalZero of zero.
                 // Because |x| < 1, the terms shrink quickly.
                 while ((a < -Obvifen.Constants.RealPracticalZero) || (a > Obvifen.Constants.RealPracticalZero))
                     {
-                    totalMultiplier += 2;
-                    flip += 2;
+                    evenFactor += 2;
+                    oddFactor += 2;
                     // c is rebuilt as x*x every pass, because the division on the next line
                     // overwrites it.
                     Obvifen.Real.Multiply(c, x, x);
                     // Here c = x^2/(2k(2k+1)); for k = 1 that is x^2/6, so a goes from x to x^3/6.
-                    Obvifen.Real.DivideRealByUlong(c, c, totalMultiplier * flip);
+                    Obvifen.Real.DivideRealByUlong(c, c, evenFactor * oddFactor);
                     Obvifen.Real.Multiply(a, a, c);
                     Obvifen.Real.Add(b, b, a);
                     }
